@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using CarParkingGame.UiSolution.Interface;
+using UnityEngine;
+
+namespace CarParkingGame.Interface
+{
+    public class CustomRimsWidget : AbstractScrollPickerWidget
+    {
+        public static event Action<int> SelectCustomPart;
+
+        protected override int ItemsInGridCount { get { return Game.GameConfig.Instance.Cars.CarRims.Length; } }
+        protected override int InitialSelectedId { get { return Game.GameManager.Car.SelectedRimId; } }
+        protected override Action<int> SelectAction { get { return SelectCustomPart; } }
+
+        protected override Dictionary<int, bool> InitializeBoughtItems()
+        {
+            var boughtItems = new Dictionary<int, bool>();
+
+            for (int i = 0; i < ItemsInGridCount; i++)
+            {
+                boughtItems.Add(Game.GameConfig.Instance.Cars.CarRims[i].Id, false);
+            }
+
+            foreach (var idCar in Game.GameManager.Car.UnlockedRims)
+            {
+                boughtItems[idCar] = true;
+            }
+
+            return boughtItems;
+        }
+
+        protected override void InitializeFirstTime()
+        {
+            for (int i = 0; i < ItemsInGridCount; i++)
+            {
+                InstantiatePrefabButton(Game.GameConfig.Instance.Cars.CarRims[i].Id).SetImage(Resources.Load<Sprite>("CarRims/Thumbnails/RimThumb_" + Game.GameConfig.Instance.Cars.CarRims[i].Id));
+            }
+        }
+
+        public override void ButtonClickCallback(int id, Vector2 buttonPositon)
+        {
+            base.ButtonClickCallback(id, buttonPositon);
+
+            if (SelectCustomPart != null)
+            {
+                SelectCustomPart.Invoke(id);
+            }
+
+            Game.AudioManager.PlaySound(Game.AudioManager.Sounds.CustomRims);
+            UisManager.Get<GarageScreen>().Car.SetRim(id);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using CarParkingGame.UiSolution.Interface;
+
+namespace CarParkingGame.Interface
+{
+    public class MainBackgroundWidget : UisWidget
+    {
+        public override bool CacheByManager { get { return false; } }
+    }
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace CarParkingGame.UiSolution.Interface
+{
+    public static class Extensions
+    {
+        public static List<T> DoNotContain<T>(this List<T> list, List<T> other)
+        {
+            var listt = new List<T>();
+            foreach (T element in list)
+            {
+                if (!other.Contains(element))
+                {
+                    listt.Add(element);
+                }
+            }
+            return listt;
+        }
+
+        public static List<T> DoContain<T>(this List<T> list, List<T> other)
+        {
+            var listt = new List<T>();
+            foreach (T element in list)
+            {
+                if (other.Contains(element))
+                {
+                    listt.Add(element);
+                }
+            }
+            return listt;
+        }
+    }
+}

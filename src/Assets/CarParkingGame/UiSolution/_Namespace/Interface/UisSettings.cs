@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace CarParkingGame.UiSolution.Interface
+{
+	public abstract class UisSettings : MonoBehaviour
+	{
+		public AnimationCurve AnimationCurve;
+	}
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using CarParkingGame.Game.Configuration;
+using CarParkingGame.Game.Configuration.PlayerProfile;
+using CarParkingGame.Game.GameProgress;
+using CarParkingGame.Game.Levels;
+using CarParkingGame.Game.Levels.Map;
+using CarParkingGame.Game.Objectives;
+using CarParkingGame.Interface;
+using CarParkingGame.InternalServices;
+using CarParkingGame.InternalServices.AsyncDataRequest;
+using CarParkingGame.InternalServices.AsyncDataStates;
+using CarParkingGame.UiSolution.Binding;
+using CarParkingGame.UiSolution.Interface;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using SpeechBubbleStrings = CarParkingGame.Interface.SpeechBubbleStrings;
+
+namespace CarParkingGame.Game {
+    public class GameManager : BindableModel {
+        public enum GameModeType {
+            TimeAttack = 1,
+            FreeRide = 2,
+            TestDrive = 3
+        }
+
+        public static bool ReadyToGo = false;
+        public static bool LoadingCar;
+
+        public static GameManager Instance {
+            get;
+            private set;
+        }
+
+        public static CfgUnlockedCar Car {
+            get {
+                if(_cachedCarId != GameConfig.Instance.Profile.Variables.PickedCarId || _cachedCar == null) {
+                    _cachedCarId = GameConfig.Instance.Profile.Variables.PickedCarId;
+                    _cachedCar = GameConfig.Instance.Profile.GetPickedCar();
+                }
+                return _cachedCar;
+            }
+        }
+
+        public static CfgCarSetup CarSetup {
+            get {
+                if(_cachedCarSetupId != GameConfig.Instance.Profile.Variables.PickedCarId || _cachedCarSteup == null) {
+                    _cachedCarSetupId = GameConfig.Instance.Profile.Variables.PickedCarId;
+                    _cachedCarSteup = GameConfig.Instance.Cars.GetCarSetup(_cachedCarSetupId);
+                }
+                return _cachedCarSteup;
+            }
+        }
+
+        private static int _cachedCarId;
+        private static CfgUnlockedCar _cachedCar;
+        private static int _cachedCarSetupId;
+        private static CfgCarSetup _cachedCarSteup;
+
+        public static event Action<int, int> AutoRefuelChanged;
+        public static event EventHandler UnlimitedFuelChanged;
+
+        private bool _unlimitedFuelCleared;
+        private float _fuelNextRefresh;
+        private int _hoursLeft, _minutesLeft, _secondsLeft;
+
+        [BindableProperty]
+        public string Bind_MinutesSecondsLeft {
+            get {
+                return _minutesSecondsLeft;
+            }
+            set {
+                _minutesSecondsLeft = value;
+                OnBindablePropertyChanged("Bind_MinutesSecondsLeft", value);
+            }
+        }
+
+        [BindableProperty]
+        public string Bind_HoursMinutesSecondsLeft {
+            get {
+                return _hoursMinutesSecondsLeft;
+            }
+            set {
+                _hoursMinutesSecondsLeft = value;
+                OnBindablePropertyChanged("Bind_HoursMinutesSecondsLeft", value);
+            }
+        }
+        private string _minutesSecondsLeft = string.Empty;
+        private string _hoursMinutesSecondsLeft = string.Empty;
+
+        private bool _achiInProgress = false;
+        private Queue<string> _unlockedAchievements = new Queue<string>();
+
+        // Use this for initialization
+        void Awake() {
+            Instance = this;
+
+            AchievementsManager.AchievementEarned += AchievementsManagerOnAchievementEarned;
+        }
+
+        // Update is called once per frame
+        void Update() {
+            if(!ReadyToGo)
+                return;
+            if(Input.GetKeyDown(KeyCode.Escape)) {
+                UisManager.OnBack(BackPressType.HardwareButton);
+            }
+        }
+
+        private void AchievementsManagerOnAchievementEarned(object sender, AchiEventArgs achiEventArgs) {
+            _unlockedAchievements.Enqueue(achiEventArgs.AchiId);
+            if(!_achiInProgress) {
+                _achiInProgress = true;
+                StartCoroutine(ProcessAchiNotifications());
+            }
+        }
+
+        private IEnumerator ProcessAchiNotifications() {
+            AchievementNotificationWidget wid = UisManager.Get<AchievementNotificationWidget>();
+            while(_unlockedAchievements.Count > 0) {
+                string achiId = _unlockedAchievements.Dequeue();
+                wid.AchiId = achiId;
+                if(wid.StateHidden) {
+                    yield return StartCoroutine(wid.Show());
+                }
+                AudioManager.PlaySound(AudioManager.Sounds.Achievement);
+                yield return StartCoroutine(wid.Wait());
+                if(_unlockedAchievements.Count == 0) {
+                    yield return StartCoroutine(wid.Hide());
+                }
+            }
+            _achiInProgress = false;
+        }
+
+        public static void OnUnlimitedFuelChanged() {
+            if(UnlimitedFuelChanged != null)
+                UnlimitedFuelChanged(Instance, new EventArgs());
+        }
+        public static void OpenGameStore(bool forceOpenStore) {
+            if(GameConfig.Instance.Static.Store == GameConfig.StoreType.Google) {
+                Application.OpenURL("market://details?id=" + Application.identifier);
+            } else if(GameConfig.Instance.Static.Store == GameConfig.StoreType.Apple) {
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace CarParkingGame.Game.Scenes
+{
+    /// <summary>
+    /// Scene manager.
+    /// </summary>
+    public abstract class AbstractSceneManager:MonoBehaviour
+    {
+    }
+}

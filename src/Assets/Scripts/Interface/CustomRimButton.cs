@@ -1,0 +1,31 @@
+using CarParkingGame.UiSolution.Interface;
+
+
+namespace CarParkingGame.Interface
+{
+    public class CustomRimButton : AbstractScrollPickerButton
+    {
+        private void OnEnable ()
+        {
+            CustomPurchaseWidget.PurchaseCustomization += PurchaseCustomization;
+        }
+
+        private void OnDisable()
+        {
+            CustomPurchaseWidget.PurchaseCustomization -= PurchaseCustomization;
+        }
+
+        protected override void OnClick()
+        {
+            UisManager.Get<CustomRimsWidget>().ButtonClickCallback(Id, RectTransform.anchoredPosition);
+        }
+
+        private void PurchaseCustomization(CustomPurchaseWidget.PurchaseType purchaseType, int i)
+        {
+            if (purchaseType == CustomPurchaseWidget.PurchaseType.Rims && Id == i)
+            {
+                RefreshBought(true);
+            }
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+namespace CarParkingGame.UiSolution.Binding
+{
+    public class BindablePropertyAttribute : Attribute
+    {
+        
+    }
+}

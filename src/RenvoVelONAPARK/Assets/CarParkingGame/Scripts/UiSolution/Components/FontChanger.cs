@@ -1,0 +1,13 @@
+using TMPro;
+using UnityEngine;
+
+namespace CarParkingGame.Assets.CarParkingGame.Scripts.UiSolution.Components
+{
+    [RequireComponent(typeof(TextMeshProUGUI))]
+    public class FontChanger : MonoBehaviour
+    {
+        public TextMeshProUGUI Component;
+        public bool Outline;
+        public bool WinTitle;
+    }
+}
