@@ -143,13 +143,17 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        [SerializeField] private Material _material;
+        [SerializeField] private Material _sharedMaterial;
+        private Material _material;
 
         public bool enabled { get; set; } = true;
 
+        public Material sharedMaterial { get { return _sharedMaterial; } set { _sharedMaterial = value; } }
+
+        /// <summary>This renderer's own copy of its shared material, made on first use as Unity does.</summary>
         public Material material
         {
-            get { return _material ?? (_material = new Material { name = name }); }
+            get { return _material ?? (_material = _sharedMaterial == null ? new Material { name = name } : new Material(_sharedMaterial)); }
             set { _material = value; }
         }
     }

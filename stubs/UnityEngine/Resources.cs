@@ -115,7 +115,9 @@ namespace UnityEngine
                 foreach (var item in json.EnumerateArray()) list.Add(Read(item, type.GetGenericArguments()[0], null));
                 return list;
             }
-            var obj = existing ?? Activator.CreateInstance(type, true);
+            var obj = existing ?? (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true)
+                : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type));
             Fill(obj, json);
             return obj;
         }
