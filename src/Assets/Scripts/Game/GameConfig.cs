@@ -501,7 +501,7 @@ namespace CarParkingGame.Game
 		#endregion Misc - Language
 
 		#region Misc - Single player game UI Interface
-		public void UpdateInventory(int xp, int cur1, int cur2, int fuel)
+		public void UpdateInventory(int xp, int cur1, int cur2, int fuel = 0)
 		{
 			// zagubiony XP, automatycznie trafia do nowego levelu
 			if (xp != 0)

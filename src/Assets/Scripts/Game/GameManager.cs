@@ -4,18 +4,11 @@ using System.Collections.Generic;
 using CarParkingGame.Game.Configuration;
 using CarParkingGame.Game.Configuration.PlayerProfile;
 using CarParkingGame.Game.GameProgress;
-using CarParkingGame.Game.Levels;
-using CarParkingGame.Game.Levels.Map;
-using CarParkingGame.Game.Objectives;
 using CarParkingGame.Interface;
-using CarParkingGame.InternalServices;
-using CarParkingGame.InternalServices.AsyncDataRequest;
-using CarParkingGame.InternalServices.AsyncDataStates;
 using CarParkingGame.UiSolution.Binding;
 using CarParkingGame.UiSolution.Interface;
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
-using SpeechBubbleStrings = CarParkingGame.Interface.SpeechBubbleStrings;
 
 namespace CarParkingGame.Game {
     public class GameManager : BindableModel {

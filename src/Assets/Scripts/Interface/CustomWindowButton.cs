@@ -29,7 +29,7 @@ namespace CarParkingGame.Interface
 
         private void PurchaseCustomization(CustomPurchaseWidget.PurchaseType purchaseType, int i)
         {
-            if (purchaseType == CustomPurchaseWidget.PurchaseType.Window && Id == i)
+            if (purchaseType == CustomPurchaseWidget.PurchaseType.Windows && Id == i)
             {
                 RefreshBought(true);
             }

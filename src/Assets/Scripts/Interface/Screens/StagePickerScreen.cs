@@ -81,7 +81,7 @@ namespace CarParkingGame.Interface
             _camera2d.clearFlags = CameraClearFlags.SolidColor;
             _camera2d.backgroundColor = _backColor;
 
-            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameModeType.Career;
+            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameManager.GameModeType.TimeAttack;
             if (!GameConfig.Instance.Profile.Fixes.Fix1)
             {
                 foreach (StageButton btn in _stageButtons)
@@ -209,7 +209,7 @@ namespace CarParkingGame.Interface
         public void PickLevel(int levelId)
         {
             AudioManager.PlayButtonClick();
-            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameModeType.Career;
+            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameManager.GameModeType.TimeAttack;
             GameConfig.Instance.Profile.Variables.LastPickedLevel = (byte)levelId;
             if (GameConfig.Instance.Profile.Inventory.FuelReadOnly > 0)
                 UisManager.Show<GameScreen>();
@@ -220,7 +220,7 @@ namespace CarParkingGame.Interface
         public void CallFreeRideButton()
         {
             AudioManager.PlayButtonClick();
-            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameModeType.ManyCoins;
+            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameManager.GameModeType.FreeRide;
             UisManager.Show<GameScreen>();
         }
     }

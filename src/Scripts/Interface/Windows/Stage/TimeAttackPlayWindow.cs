@@ -7,10 +7,8 @@ using CarParkingGame.Cars;
 using CarParkingGame.Game;
 using CarParkingGame.Game.GameProgress;
 using CarParkingGame.Game.Stages;
-using CarParkingGame.Game.Stages.Environment;
 using CarParkingGame.UiSolution.Binding;
 using CarParkingGame.UiSolution.Components;
-using CarParkingGame.UiSolution.ConditionallyOn;
 using CarParkingGame.UiSolution.Interface;
 
 namespace CarParkingGame.Interface

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CarParkingGame.UiSolution.Components;
-using CarParkingGame.UiSolution.Sounds;
 
 namespace CarParkingGame.UiSolution.Interface
 {

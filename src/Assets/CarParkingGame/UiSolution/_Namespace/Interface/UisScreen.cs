@@ -1,5 +1,4 @@
 using CarParkingGame.UiSolution.Components;
-using CarParkingGame.UiSolution.Sounds;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

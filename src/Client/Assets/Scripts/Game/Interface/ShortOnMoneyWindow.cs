@@ -5,7 +5,6 @@ using CarParkingGame.Game;
 using CarParkingGame.Game.GameProgress;
 using CarParkingGame.UiSolution.Binding;
 using CarParkingGame.UiSolution.Interface;
-using Holoville.HOTween;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -367,7 +366,7 @@ namespace CarParkingGame.Interface
 
 
         // do właściwego wywołania okna
-        public void Prepare(int cur1, int cur2, Action buyUsingCurrency2)
+        public void Prepare(int cur1, int cur2, Action buyUsingCurrency2 = null)
         {
             if (Debug.isDebugBuild)
             {

@@ -2,7 +2,6 @@ namespace CarParkingGame.Interface
 {
   using System.Collections.Generic;
   using Cars;
-  using Control;
   using Game;
   using UiSolution.Interface;
 
