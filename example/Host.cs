@@ -156,7 +156,13 @@ namespace CarParkingGame.Example
                 text.AppendLine("windows: " + (windows.Count == 0 ? "-" : string.Join(", ", windows.Select(w => w.GetType().Name))));
                 if (window != null) text.AppendLine("  " + Describe(window));
                 foreach (var w in manager.GetComponentsInChildren<UisWidget>())
-                    if (!(w is UisWindow) && w.StateVisible) text.AppendLine("widget: " + Describe(w));
+                    if (!windows.Contains(w) && w.StateVisible) text.AppendLine("widget: " + Describe(w));
+                foreach (var w in windows.Concat(new UisBaseObject[] { screen }).Concat(manager.GetComponentsInChildren<UisWidget>().Where(x => !windows.Contains(x))))
+                {
+                    if (w == null || !w.gameObject.activeInHierarchy) continue;
+                    var labels = w.GetComponentsInChildren<TMPro.TMP_Text>().Where(l => !string.IsNullOrEmpty(l.text)).ToList();
+                    if (labels.Count > 0) text.AppendLine("  " + w.GetType().Name + " labels: " + string.Join(" | ", labels.Select(l => l.text.Replace("\r", "").Replace("\n", " "))));
+                }
             }
             return text.ToString();
         }

@@ -13,6 +13,7 @@ namespace CarParkingGame.Example
         public static void Register()
         {
             Engine.RegisterScene("Intro", () => new GameObject("IntroSceneManager").AddComponent<IntroSceneManager>());
+            Engine.RegisterScene("Menu", BuildMenu);
             Engine.RegisterScene("Test", () =>
             {
                 var test = new GameObject("TestSceneManager").AddComponent<TestSceneManager>();

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using CarParkingGame.Game;
+using CarParkingGame.Game.Configuration;
+using CarParkingGame.Game.Scenes;
+using CarParkingGame.Interface;
+using CarParkingGame.UiSolution.Interface;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace CarParkingGame.Example
+{
+    public static partial class Scenes
+    {
+        /// <summary>The config server: CONFIG_SERVER_URL, else the stand-in's files copied beside the host.</summary>
+        public static string ServerUrl
+        {
+            get
+            {
+                var url = Environment.GetEnvironmentVariable("CONFIG_SERVER_URL");
+                return string.IsNullOrEmpty(url) ? new Uri(Path.Combine(AppContext.BaseDirectory, "server") + Path.DirectorySeparatorChar).AbsoluteUri : url;
+            }
+        }
+
+        /// <summary>
+        /// The Menu scene: the kept "Game" object with the game's managers, the UI manager and its settings, the 2D
+        /// camera and the canvas whose UI root holds every widget, window and screen of the game.
+        /// </summary>
+        private static void BuildMenu()
+        {
+            Builder.Clear();
+            var root = new GameObject("Game");
+            root.AddComponent<KeepSingleInstance>();
+            var config = Builder.Share(root.AddComponent<GameConfig>());
+            config.Static = Resources.Load<CfgStatic>("CfgStatic");
+            config.Static.ServerUrl = ServerUrl;
+            config.Cars = JsonUtility.FromJson<CfgCars>(File.ReadAllText(Path.Combine(Resources.Root, "CfgCars.json")));
+            config.StarterPacks = new[] { "SP_Basic", "SP_TestedCar" }.Select(n => Resources.Load<CfgStarterPack>("StarterPacks/" + n)).ToArray();
+            config.Server = new CfgServer();
+            Builder.Share(root.AddComponent<GameManager>());
+            Builder.Share(root.AddComponent<SocialManager>());
+            Builder.Share(root.AddComponent<StoreManager>());
+            var settings = Builder.Share(root.AddComponent<InterfaceSettings>());
+            settings.AnimationCurve = AnimationCurve.EaseInOut(0, 0, 1, 1);
+            var ui = root.AddComponent<UisManager>();
+
+            var cam = Builder.Node("Cam2D", root.transform, false).AddComponent<Camera>();
+            cam.gameObject.AddComponent<AudioListener>();
+            var canvas = Builder.Node("Canvas", root.transform);
+            var scaler = canvas.AddComponent<CanvasScaler>();
+            canvas.AddComponent<GraphicRaycaster>();
+            var uiRoot = Builder.Node("UiRoot", canvas.transform);
+            Builder.Set(ui, "_cam2D", cam);
+            Builder.Set(ui, "_canvasScaler", scaler);
+            Builder.Set(ui, "_settings", settings);
+            Builder.Set(ui, "_uiRoot", uiRoot);
+
+            var widgets = typeof(GameConfig).Assembly.GetTypes()
+                .Where(t => typeof(UisBaseObject).IsAssignableFrom(t) && !t.IsAbstract)
+                .OrderBy(t => t.Name)
+                .Select(t => Builder.Share(Builder.Node(t.Name, uiRoot.transform).AddComponent(t)))
+                .ToList();
+            foreach (var w in widgets) Builder.Wire(w);
+            FillMenuData(widgets, config);
+            foreach (var c in root.GetComponents<MonoBehaviour>()) Builder.Wire(c);
+            foreach (var w in widgets.OfType<UisWidgetColor>()) w.SmoothColorData.Graphic = w.gameObject.AddComponent<Image>();
+            root.AddComponent<MenuSceneManager>();
+        }
+
+        /// <summary>The inspector values of the menu's widgets.</summary>
+        private static void FillMenuData(System.Collections.Generic.List<Component> widgets, GameConfig config)
+        {
+            var daily = widgets.OfType<DayByDayRewardWindow>().Single();
+            var days = (DayByDayButton[])Builder.Get(daily, "Days");
+            for (var i = 0; i < days.Length; i++)
+            {
+                Builder.Set(days[i], i == days.Length - 1 ? "_currency2" : "_currency1", i == days.Length - 1 ? 25 : 1000 * (i + 1));
+            }
+            Builder.Set(Builder.Get(daily, "DayCar"), "_exclusiveCarId", 12);
+
+            var currency = widgets.OfType<ToolbarCurrencyWidget>().Single();
+            Builder.Label(currency, "Cash", null, "{0}", config, "Bind_Currency1");
+            Builder.Label(currency, "Gold", null, "{0}", config, "Bind_Currency2");
+            var toolbar = widgets.OfType<ToolbarWidget>().Single();
+            Builder.Label(toolbar, "Fuel", null, "{0}", config, "Bind_Fuel");
+            Builder.Label(toolbar, "Level", null, "{0}", config, "Bind_PlayerLevel");
+            var menu = widgets.OfType<BottomMainMenuWidget>().Single();
+            foreach (var button in new[] { "play", "settings", "achievements", "profile", "credits", "quit" })
+                Builder.Label((Component)Builder.Get(menu, "_" + button), "Label", "mm_" + button + "_title", null);
+        }
+    }
+}
