@@ -87,10 +87,18 @@ namespace CarParkingGame.Example
                     if (f.IsStatic || f.IsInitOnly || !(f.IsPublic || f.IsDefined(typeof(SerializeField)))) continue;
                     var current = f.GetValue(target);
                     if (current != null && !(current is Array && ((Array)current).Length == 0)) continue;
-                    var value = Make(f.FieldType, f.Name, parent, depth);
+                    var value = Self.Contains(f.Name) && target is Component ? Itself((Component)target, f.FieldType) : Make(f.FieldType, f.Name, parent, depth);
                     if (value != null) f.SetValue(target, value);
                 }
             }
+        }
+
+        /// <summary>Fields by which a script refers to its own object.</summary>
+        private static readonly string[] Self = { "_gameObject", "_transform", "_rectTransform" };
+
+        private static object Itself(Component c, Type type)
+        {
+            return type == typeof(GameObject) ? (object)c.gameObject : c.transform;
         }
 
         private static object Make(Type type, string name, Transform parent, int depth)

@@ -68,6 +68,14 @@ namespace CarParkingGame.Example
             root.AddComponent<MenuSceneManager>();
         }
 
+        /// <summary>The button a scroll picker copies for each item: a template under its grid.</summary>
+        private static void PickerTemplate<TPicker, TButton>(System.Collections.Generic.List<Component> widgets) where TButton : Component
+        {
+            var picker = widgets.OfType<TPicker>().Cast<Component>().Single();
+            var grid = (RectTransform)Builder.Get(picker, "_grid");
+            Builder.Set(picker, "_buttonPrefab", Builder.Add(Builder.Node("ButtonTemplate", grid), typeof(TButton)));
+        }
+
         /// <summary>The inspector values of the menu's widgets.</summary>
         private static void FillMenuData(System.Collections.Generic.List<Component> widgets, GameConfig config)
         {
@@ -78,6 +86,12 @@ namespace CarParkingGame.Example
                 Builder.Set(days[i], i == days.Length - 1 ? "_currency2" : "_currency1", i == days.Length - 1 ? 25 : 1000 * (i + 1));
             }
             Builder.Set(Builder.Get(daily, "DayCar"), "_exclusiveCarId", 12);
+            Builder.Set(widgets.OfType<CollectFirstCarWindow>().Single(), "_firstCarId", 1);
+            Builder.Set(widgets.OfType<FirstTestDriveWindow>().Single(), "_testDriveCarId", 10);
+            PickerTemplate<CarPickerWidget, PickCarButton>(widgets);
+            PickerTemplate<CustomColorsWidget, CustomColorButton>(widgets);
+            PickerTemplate<CustomRimsWidget, CustomRimButton>(widgets);
+            PickerTemplate<CustomWindowsWidget, CustomWindowButton>(widgets);
 
             var currency = widgets.OfType<ToolbarCurrencyWidget>().Single();
             Builder.Label(currency, "Cash", null, "{0}", config, "Bind_Currency1");

@@ -14,6 +14,8 @@ namespace CarParkingGame.Example
         {
             Engine.RegisterScene("Intro", () => new GameObject("IntroSceneManager").AddComponent<IntroSceneManager>());
             Engine.RegisterScene("Menu", BuildMenu);
+            Engine.RegisterScene(Game.Constants.Scenes.Garage, BuildGarage);
+            RegisterCars();
             Engine.RegisterScene("Test", () =>
             {
                 var test = new GameObject("TestSceneManager").AddComponent<TestSceneManager>();
