@@ -16,6 +16,12 @@ namespace CarParkingGame.Example
             Engine.RegisterScene("Menu", BuildMenu);
             Engine.RegisterScene(Game.Constants.Scenes.Garage, BuildGarage);
             RegisterCars();
+            for (var stage = 1; stage <= Game.Constants.Game.LevelCount.Length; stage++)
+            {
+                var id = stage;
+                Engine.RegisterScene(Game.Constants.Scenes.GetStageNameById(id), () => BuildStage(id));
+            }
+            RegisterLevelProps();
             Engine.RegisterScene("Test", () =>
             {
                 var test = new GameObject("TestSceneManager").AddComponent<TestSceneManager>();
