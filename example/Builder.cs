@@ -63,7 +63,9 @@ namespace CarParkingGame.Example
             Type[] companions;
             if (Companions.TryGetValue(type, out companions))
                 foreach (var c in companions) go.AddComponent(c);
-            return Wire(go.AddComponent(type), depth);
+            var component = Wire(go.AddComponent(type), depth);
+            if (component is CarParkingGame.UiSolution.Components.TextBinder) Set(component, "_isLocalizable", true);
+            return component;
         }
 
         public static T Add<T>(GameObject go) where T : Component
@@ -126,7 +128,7 @@ namespace CarParkingGame.Example
             if (type.Assembly == Game && type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null)
             {
                 var obj = Activator.CreateInstance(type);
-                Wire(obj, parent, depth + 1);
+                Wire(obj, Node(name, parent).transform, depth + 1);
                 return obj;
             }
             return null;
@@ -136,6 +138,16 @@ namespace CarParkingGame.Example
         public static TMPro.TextMeshProUGUI Label(Component parent, string name, string code, string format, params object[] modelsAndProperties)
         {
             var binder = (CarParkingGame.UiSolution.Components.TextBinder)Add(Node(name, parent.transform), typeof(CarParkingGame.UiSolution.Components.TextBinder));
+            Set(binder, "_isLocalizable", code != null);
+            Set(binder, "_code", code ?? string.Empty);
+            Set(binder, "_format", format ?? string.Empty);
+            Bind(binder, modelsAndProperties);
+            return binder.GetComponent<TMPro.TextMeshProUGUI>();
+        }
+
+        /// <summary>The values a text binder's format places: pairs of a model and its property name.</summary>
+        public static void Bind(object binder, params object[] modelsAndProperties)
+        {
             var bindings = new CarParkingGame.UiSolution.Binding.BindableEntry[modelsAndProperties.Length / 2];
             for (var i = 0; i < bindings.Length; i++)
                 bindings[i] = new CarParkingGame.UiSolution.Binding.BindableEntry
@@ -144,12 +156,8 @@ namespace CarParkingGame.Example
                     PropertyName = (string)modelsAndProperties[2 * i + 1],
                     Format = string.Empty
                 };
-            Set(binder, "_isLocalizable", code != null);
-            Set(binder, "_code", code ?? string.Empty);
             Set(binder, "_isBindable", bindings.Length > 0);
-            Set(binder, "_format", format ?? string.Empty);
             Set(binder, "_bindings", bindings);
-            return binder.GetComponent<TMPro.TextMeshProUGUI>();
         }
 
         /// <summary>Sets an inspector field by name.</summary>

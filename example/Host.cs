@@ -145,6 +145,8 @@ namespace CarParkingGame.Example
         {
             var text = new System.Text.StringBuilder();
             text.AppendLine("scene: " + SceneManager.GetActiveScene().name);
+            var cars = UnityEngine.Object.FindObjectsOfType<CarParkingGame.Cars.CarSetup>();
+            if (cars.Length > 0) text.AppendLine("cars: " + string.Join(", ", cars.Select(c => "Car_" + c.CarId + " speed=" + Format(Math.Round(c.CarComponents.Controller.speed, 2)))));
             var manager = UnityEngine.Object.FindObjectOfType<UisManager>();
             if (manager != null)
             {
@@ -162,6 +164,8 @@ namespace CarParkingGame.Example
                     if (w == null || !w.gameObject.activeInHierarchy) continue;
                     var labels = w.GetComponentsInChildren<TMPro.TMP_Text>().Where(l => !string.IsNullOrEmpty(l.text)).ToList();
                     if (labels.Count > 0) text.AppendLine("  " + w.GetType().Name + " labels: " + string.Join(" | ", labels.Select(l => l.text.Replace("\r", "").Replace("\n", " "))));
+                    var bars = w.GetComponentsInChildren<Image>().Where(b => b.name.EndsWith("Bar")).ToList();
+                    if (bars.Count > 0) text.AppendLine("  " + w.GetType().Name + " bars: " + string.Join(" ", bars.Select(b => b.transform.parent.name + "." + b.name + "=" + Format(b.fillAmount))));
                 }
             }
             return text.ToString();
@@ -180,6 +184,7 @@ namespace CarParkingGame.Example
         private static string Format(object value)
         {
             if (value == null) return "-";
+            if (value is float || value is double) return Math.Round(Convert.ToDouble(value), 2).ToString(CultureInfo.InvariantCulture);
             if (value is IFormattable) return ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture);
             if (value is IEnumerable && !(value is string)) return "[" + string.Join(",", ((IEnumerable)value).Cast<object>().Select(Format)) + "]";
             return value.ToString();

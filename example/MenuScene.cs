@@ -102,6 +102,16 @@ namespace CarParkingGame.Example
             var menu = widgets.OfType<BottomMainMenuWidget>().Single();
             foreach (var button in new[] { "play", "settings", "achievements", "profile", "credits", "quit" })
                 Builder.Label((Component)Builder.Get(menu, "_" + button), "Label", "mm_" + button + "_title", null);
+            var confirm = widgets.OfType<ConfirmPaymentWindow>().Single();
+            Builder.Bind(Builder.Get(confirm, "_messageBinder"), confirm, "Bind_Currency1", confirm, "Bind_Currency2");
+            var purchase = widgets.OfType<CarPurchaseWidget>().Single();
+            Builder.Bind(Builder.Get(purchase, "_titleBinder"), purchase, "Bind_DaysLeft");
+            var garage = widgets.OfType<BottomGarageMenuWidget>().Single();
+            foreach (var button in new[] { "menu", "cars", "statistics:car_info", "upgrades", "customization", "drive" })
+                Builder.Label((Component)Builder.Get(garage, "_" + button.Split(':')[0]), "Label", "mg_" + button.Split(':').Last() + "_title", null);
+            var custom = widgets.OfType<BottomCustomizationMenuWidget>().Single();
+            foreach (var button in new[] { "windows", "paint", "rims", "plates" })
+                Builder.Label((Component)Builder.Get(custom, "_" + button), "Label", "cus_" + button + "_title", null);
         }
     }
 }

@@ -45,10 +45,36 @@ namespace CarParkingGame.Tests
                 process.StandardInput.Close();
                 Assert.True(process.WaitForExit(120000), "the game did not end");
                 Assert.Equal("", error.Result);
-                Assert.DoesNotContain("Exception:", output.Result);
+                var at = output.Result.IndexOf("Exception:");
+                Assert.True(at < 0, at < 0 ? "" : output.Result.Substring(at, Math.Min(1500, output.Result.Length - at)));
                 return output.Result;
             }
         }
+
+        public string ProfilePath { get { return Path.Combine(DataPath, "profile.dat"); } }
+
+        public CarParkingGame.Game.Configuration.PlayerProfile.CfgProfile Profile
+        {
+            get
+            {
+                var profile = CarParkingGame.Utils.Serializer.Load<CarParkingGame.Game.Configuration.PlayerProfile.CfgProfile>(ProfilePath, CarParkingGame.Utils.Serializer.EncryptionType.Byte);
+                profile.AfterDeserialization();
+                return profile;
+            }
+        }
+
+        /// <summary>Changes the saved profile between runs (a new one is made by a first short run).</summary>
+        public void EditProfile(Action<CarParkingGame.Game.Configuration.PlayerProfile.CfgProfile> edit)
+        {
+            if (!File.Exists(ProfilePath)) Play("wait 1");
+            var profile = Profile;
+            edit(profile);
+            profile.BeforeSerialization();
+            CarParkingGame.Utils.Serializer.Save(profile, ProfilePath, CarParkingGame.Utils.Serializer.EncryptionType.Byte);
+        }
+
+        /// <summary>A player past the test drive with the first car collected, in the garage.</summary>
+        public const string FirstCar = "wait 5;click _play OnPointerClick;wait 3;click CollectFirstCarWindow _unlockCar;wait 3;";
 
         /// <summary>A new player's first start: past the day's reward, on the main menu.</summary>
         public const string ToMainMenu = "wait 5;click Days0 OnPointerClick;wait 2;";
