@@ -108,6 +108,13 @@ namespace CarParkingGame.Example
                     toggle.isOn = args.Length > 0 ? Parse<bool>(args[0]) : !toggle.isOn;
                     return;
                 }
+                if (value is TMPro.TMP_InputField)
+                {
+                    var input = (TMPro.TMP_InputField)value;
+                    input.text = string.Join(" ", args);
+                    input.onEndEdit.Invoke(input.text);
+                    return;
+                }
                 if (value is Slider)
                 {
                     ((Slider)value).value = Parse<float>(args[0]);
@@ -146,7 +153,7 @@ namespace CarParkingGame.Example
             var text = new System.Text.StringBuilder();
             text.AppendLine("scene: " + SceneManager.GetActiveScene().name);
             var cars = UnityEngine.Object.FindObjectsOfType<CarParkingGame.Cars.CarSetup>();
-            if (cars.Length > 0) text.AppendLine("cars: " + string.Join(", ", cars.Select(c => "Car_" + c.CarId + " speed=" + Format(Math.Round(c.CarComponents.Controller.speed, 2)))));
+            if (cars.Length > 0) text.AppendLine("cars: " + string.Join(", ", cars.Select(Describe)));
             var manager = UnityEngine.Object.FindObjectOfType<UisManager>();
             if (manager != null)
             {
@@ -169,6 +176,17 @@ namespace CarParkingGame.Example
                 }
             }
             return text.ToString();
+        }
+
+        /// <summary>A car as it stands: its speed and its look (paint and windows by their ids in the game's data).</summary>
+        private static string Describe(CarParkingGame.Cars.CarSetup car)
+        {
+            var cars = CarParkingGame.Game.GameConfig.Instance.Cars;
+            var paint = cars.CarColors.FirstOrDefault(c => c.Color == car.CarParts.Body.material.color);
+            var windows = cars.CarWindows.FirstOrDefault(c => c.Color == car.CarParts.Windows.material.color);
+            var rims = car.CarParts.Rims[0].material.mainTexture;
+            return "Car_" + car.CarId + " speed=" + Format(car.CarComponents.Controller.speed) + " paint=" + (paint == null ? "-" : paint.Id.ToString())
+                + " windows=" + (windows == null ? "-" : windows.Id.ToString()) + " rims=" + (rims == null ? "-" : rims.name) + " plate=" + car.CarParts.LicensePlate.text;
         }
 
         private static string Describe(UisBaseObject w)

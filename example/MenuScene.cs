@@ -106,6 +106,8 @@ namespace CarParkingGame.Example
             Builder.Bind(Builder.Get(confirm, "_messageBinder"), confirm, "Bind_Currency1", confirm, "Bind_Currency2");
             var purchase = widgets.OfType<CarPurchaseWidget>().Single();
             Builder.Bind(Builder.Get(purchase, "_titleBinder"), purchase, "Bind_DaysLeft");
+            var plates = widgets.OfType<CustomPlatesWidget>().Single();
+            ((TMPro.TMP_InputField)Builder.Get(plates, "_label")).onEndEdit.AddListener(plates.OnEndEdit);
             var garage = widgets.OfType<BottomGarageMenuWidget>().Single();
             foreach (var button in new[] { "menu", "cars", "statistics:car_info", "upgrades", "customization", "drive" })
                 Builder.Label((Component)Builder.Get(garage, "_" + button.Split(':')[0]), "Label", "mg_" + button.Split(':').Last() + "_title", null);

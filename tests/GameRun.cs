@@ -45,6 +45,7 @@ namespace CarParkingGame.Tests
                 process.StandardInput.Close();
                 Assert.True(process.WaitForExit(120000), "the game did not end");
                 Assert.Equal("", error.Result);
+                File.WriteAllText(Path.Combine(DataPath, "output.txt"), output.Result);
                 var at = output.Result.IndexOf("Exception:");
                 Assert.True(at < 0, at < 0 ? "" : output.Result.Substring(at, Math.Min(1500, output.Result.Length - at)));
                 return output.Result;

@@ -1,4 +1,5 @@
 // Stand-in for TextMeshPro (TMPro): the text labels and the input field.
+using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace TMPro
@@ -27,6 +28,11 @@ namespace TMPro
 
     public class TMP_InputField : Selectable
     {
+        public class SubmitEvent : UnityEvent<string> { }
+
         public string text { get; set; } = string.Empty;
+
+        /// <summary>Raised with the text when the user ends editing (the scene wires it).</summary>
+        public SubmitEvent onEndEdit = new SubmitEvent();
     }
 }

@@ -126,19 +126,19 @@ namespace CarParkingGame.Interface
 				switch (type)
 				{
 					case UpgradesPartsWidget.UpgradeType.Speed:
-						if (myCar.SelectedUpgradeSpeed < carSetup.UpgradeSpeed.Length)
+						if (myCar.SelectedUpgradeSpeed < carSetup.UpgradeSpeed.Length - 1)
 							upgradeValues[0] = carSetup.StatsSpeed[myCar.SelectedUpgradeSpeed + 1];
 						break;
 					case UpgradesPartsWidget.UpgradeType.Acceleration:
-						if (myCar.SelectedUpgradeAcceleration < carSetup.UpgradeAcceleration.Length)
+						if (myCar.SelectedUpgradeAcceleration < carSetup.UpgradeAcceleration.Length - 1)
 							upgradeValues[1] = carSetup.StatsAcceleration[myCar.SelectedUpgradeAcceleration + 1];
 						break;
 					case UpgradesPartsWidget.UpgradeType.Brakes:
-						if (myCar.SelectedUpgradeBrakes < carSetup.UpgradeBrakes.Length)
+						if (myCar.SelectedUpgradeBrakes < carSetup.UpgradeBrakes.Length - 1)
 							upgradeValues[2] = carSetup.StatsBrakes[myCar.SelectedUpgradeBrakes + 1];
 						break;
 					case UpgradesPartsWidget.UpgradeType.Turning:
-						if (myCar.SelectedUpgradeTurning < carSetup.UpgradeTurning.Length)
+						if (myCar.SelectedUpgradeTurning < carSetup.UpgradeTurning.Length - 1)
 							upgradeValues[3] = carSetup.StatsTurning[myCar.SelectedUpgradeTurning + 1];
 						break;
 				}
