@@ -76,6 +76,9 @@ namespace CarParkingGame.Example
             Builder.Set(picker, "_buttonPrefab", Builder.Add(Builder.Node("ButtonTemplate", grid), typeof(TButton)));
         }
 
+        /// <summary>The player level each stage asks for.</summary>
+        private static readonly int[] MinPlayerLevels = { 1, 5, 10 };
+
         /// <summary>The inspector values of the menu's widgets.</summary>
         private static void FillMenuData(System.Collections.Generic.List<Component> widgets, GameConfig config)
         {
@@ -108,6 +111,21 @@ namespace CarParkingGame.Example
             Builder.Bind(Builder.Get(purchase, "_titleBinder"), purchase, "Bind_DaysLeft");
             var plates = widgets.OfType<CustomPlatesWidget>().Single();
             ((TMPro.TMP_InputField)Builder.Get(plates, "_label")).onEndEdit.AddListener(plates.OnEndEdit);
+            var stages = widgets.OfType<StagePickerScreen>().Single();
+            var levelWindow = widgets.OfType<TimeAttackLevelWindow>().Single();
+            var holders = (GameObject[])Builder.Get(levelWindow, "_levelsHolder");
+            for (var stage = 1; stage <= Constants.Game.LevelCount.Length; stage++)
+            {
+                var button = Builder.Add<StageButton>(Builder.Node("Stage" + stage, (RectTransform)Builder.Get(stages, "_stagesGrid")));
+                Builder.Set(button, "_stageId", stage);
+                Builder.Set(button, "_minPlayerLevel", MinPlayerLevels[stage - 1]);
+                Builder.Label(button, "Trophies", null, "{0}/{1}/{2} of {3}", button, "Bind_Bronze", button, "Bind_Silver", button, "Bind_Gold", button, "Bind_Total");
+                foreach (var holder in new[] { button.LevelsHolder, holders[stage - 1] })
+                    for (var level = 1; level <= Constants.Game.LevelCount[stage - 1]; level++)
+                        Builder.Set(Builder.Add<LevelButton>(Builder.Node("Level" + level, holder.transform)), "_levelId", level);
+            }
+            var timeAttack = widgets.OfType<ToolbarTimeAttackWidget>().Single();
+            Builder.Label(timeAttack, "Time", null, "{0} / {1} +{2}", timeAttack, "LevelTime", timeAttack, "GoalTime", timeAttack, "PenaltyTime");
             var garage = widgets.OfType<BottomGarageMenuWidget>().Single();
             foreach (var button in new[] { "menu", "cars", "statistics:car_info", "upgrades", "customization", "drive" })
                 Builder.Label((Component)Builder.Get(garage, "_" + button.Split(':')[0]), "Label", "mg_" + button.Split(':').Last() + "_title", null);

@@ -81,5 +81,16 @@ namespace CarParkingGame.Tests
             Assert.Contains("_cur1Button is not interactable", output);
             Assert.Equal(100000UL, run.Profile.Inventory.Currency1);
         }
+    
+
+        [Fact]
+        public void BoughtLevelsReachTheDrivenCar()
+        {
+            const string drive = Garage + "click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 8;screen";
+            var run = WithFirstCar(0);
+            Assert.Contains("cars: Car_1 speed=18 ", run.Play(drive));
+            run.EditProfile(p => p.Cars[0].SelectedUpgradeSpeed = 5);
+            Assert.Contains("cars: Car_1 speed=28 ", run.Play(drive));
+        }
     }
 }

@@ -546,6 +546,11 @@ namespace CarParkingGame.Game
 				// Sound audio for statement
 				AudioManager.PlaySound(AudioManager.Sounds.Currency2);
 			}
+
+			if (fuel != 0)
+			{
+				Bind_Fuel += fuel;
+			}
 		}
 
 		public void UnlockCar(int carId)

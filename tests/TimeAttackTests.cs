@@ -1,0 +1,90 @@
+using System.Linq;
+using Xunit;
+
+namespace CarParkingGame.Tests
+{
+    public class TimeAttackTests
+    {
+        private const string Level1 = "wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;";
+        private const string Drive = "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;axis Accelerate 0;axis Brake 1;";
+        private const string Park = "trigger ParkingPlace(Clone) enter pWFL pWFR pWRL pWRR pF pR;wait 5;";
+
+        [Fact]
+        public void ParkingInTimeFinishesWithATrophyAndRewardsThatAreKept()
+        {
+            var run = CustomizationTests.WithFirstCar(1000);
+            var output = run.Play(Level1 + "screen;" + Drive + "wait 3;" + Park + "screen");
+            Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=1 FuelCost=2", output);
+            Assert.Contains("TimeAttackFinishWindow labels: Success!", output);
+            Assert.Contains("PlayersTime=00:05.", output);
+            Assert.Contains("LevelCur1Reward=4500", output);
+            var profile = run.Profile;
+            var level = profile.Levels.Single(l => l.StageId == 1 && l.LevelId == 1 && l.CarId == 1);
+            Assert.Equal(3, level.TrophyId);
+            Assert.Equal(1, level.TimesSucceed);
+            Assert.Equal(8, profile.Inventory.Fuel);
+            Assert.True(profile.Inventory.Currency1 > 5000);
+            Assert.Contains("Stage1 labels: 1/1/1 of 25", run.Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;screen").Replace("StagePickerScreen labels: ", "Stage1 labels: "));
+        }
+
+        [Fact]
+        public void ParkingPastBronzeIsTooSlow()
+        {
+            var run = CustomizationTests.WithFirstCar(1000);
+            var output = run.Play(Level1 + Drive + "wait 40;" + Park + "screen");
+            Assert.Contains("TimeAttackFinishWindow labels: Too slow", output);
+            Assert.Equal(1, run.Profile.Levels.Single().TimesTooSlow);
+            Assert.Equal(0, run.Profile.Levels.Single().TrophyId);
+        }
+
+        [Fact]
+        public void CrashShowsPayAndGoWhichAsksForGoldWhenShort()
+        {
+            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;screen;click TimeAttackFinishWindow _payAndGoButton;wait 2;screen");
+            Assert.Contains("TimeAttackFinishWindow labels: Crashed", output);
+            Assert.Contains("windows: TimeAttackFinishWindow, ShortOnMoneyWindow", output);
+        }
+
+        [Fact]
+        public void PayAndGoContinuesTheCrashedDriveForGold()
+        {
+            var run = CustomizationTests.WithFirstCar(1000, 10);
+            var output = run.Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;click TimeAttackFinishWindow _payAndGoButton;wait 3;screen");
+            Assert.Contains("windows: TimeAttackPlayWindow", output);
+            Assert.Equal(8UL, run.Profile.Inventory.Currency2);
+        }
+
+        [Fact]
+        public void ConeHitAddsFiveSeconds()
+        {
+            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;collide Cone(Clone) Player;wait 1;screen");
+            Assert.Contains("ToolbarTimeAttackWidget labels: 00:08.00", output);
+        }
+
+        [Fact]
+        public void NextOpensTheFollowingLevel()
+        {
+            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "wait 3;" + Park + "click TimeAttackFinishWindow _nextButton;wait 5;screen");
+            Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=2", output);
+        }
+
+        [Fact]
+        public void BackWhileDrivingPausesTheGame()
+        {
+            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "back;wait 2;screen");
+            Assert.Contains("windows: PauseWindow", output);
+        }
+
+        [Fact]
+        public void LockedLevelAndEmptyTankDoNotStartADrive()
+        {
+            var run = CustomizationTests.WithFirstCar(1000);
+            var locked = run.Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level4 OnPointerClick;wait 3;screen");
+            Assert.Contains("button_click_error", locked);
+            Assert.Contains("screen: StagePickerScreen", locked);
+            run.EditProfile(p => p.Inventory.Fuel = 0);
+            var empty = run.Play(Level1 + "screen");
+            Assert.Contains("windows: RefuelWindow", empty);
+        }
+    }
+}
