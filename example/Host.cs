@@ -154,6 +154,12 @@ namespace CarParkingGame.Example
             text.AppendLine("scene: " + SceneManager.GetActiveScene().name);
             var cars = UnityEngine.Object.FindObjectsOfType<CarParkingGame.Cars.CarSetup>();
             if (cars.Length > 0) text.AppendLine("cars: " + string.Join(", ", cars.Select(Describe)));
+            if (UnityEngine.Object.FindObjectOfType<CarParkingGame.Game.Stages.AbstractStageManager>() != null)
+            {
+                var tags = Engine.SceneObjects().Where(g => g.activeInHierarchy).Select(g => g.tag).ToList();
+                text.AppendLine("level: static cars=" + tags.Count(t => t == "StaticCar") + " cones=" + UnityEngine.Object.FindObjectsOfType<CarParkingGame.LevelEditor.ObstacleCone>().Length
+                    + " parking places=" + UnityEngine.Object.FindObjectsOfType<CarParkingGame.LevelEditor.ParkingPlace>().Length);
+            }
             var manager = UnityEngine.Object.FindObjectOfType<UisManager>();
             if (manager != null)
             {
