@@ -76,6 +76,33 @@ namespace CarParkingGame.Example
             Builder.Set(picker, "_buttonPrefab", Builder.Add(Builder.Node("ButtonTemplate", grid), typeof(TButton)));
         }
 
+        /// <summary>
+        /// The store's packs (buttons that buy through StoreManager.ActionBuy, labelled with amount and price) and its
+        /// free gold button, a video button.
+        /// </summary>
+        private static void FillStore(StoreWindow store, StoreManager manager)
+        {
+            foreach (var body in new[] { "Currency1", "Currency2" })
+            {
+                var holder = (GameObject)Builder.Get(store, "_body" + body);
+                holder.SetActive(false);
+                var kind = body == "Currency1" ? "Cur1" : "Cur2";
+                for (var i = 1; i <= 6; i++)
+                {
+                    var code = (body == "Currency1" ? 10 : 20) + i;
+                    var button = Builder.Add<Button>(Builder.Node((body == "Currency1" ? "Cash" : "Gold") + i, holder.transform));
+                    button.onClick.AddListener(() => manager.ActionBuy(code));
+                    Builder.Label(button, "Label", null, "{0} for {1}", manager, "Bind_" + kind + "_Iap" + i, manager, "Bind_" + kind + "_Iap" + i + "_Cost");
+                }
+            }
+            var gift = (Button)Builder.Get(store, "_freeCurrency2");
+            var video = gift.gameObject.AddComponent<VideoButton>();
+            Builder.Set(video, "_videoButton", gift);
+            Builder.Set(video, "_defaultBehaviour", true);
+            Builder.Set(video, "_reward", CollectVideoRewardWindow.RewardType.FreeGold);
+            Builder.Wire(video);
+        }
+
         /// <summary>The player level each stage asks for.</summary>
         private static readonly int[] MinPlayerLevels = { 1, 5, 10 };
 
@@ -102,6 +129,7 @@ namespace CarParkingGame.Example
             var toolbar = widgets.OfType<ToolbarWidget>().Single();
             Builder.Label(toolbar, "Fuel", null, "{0}", config, "Bind_Fuel");
             Builder.Label(toolbar, "Level", null, "{0}", config, "Bind_PlayerLevel");
+            Builder.Label(toolbar, "NextFuel", null, "{0}", widgets[0].transform.root.GetComponent<GameManager>(), "Bind_MinutesSecondsLeft");
             var menu = widgets.OfType<BottomMainMenuWidget>().Single();
             foreach (var button in new[] { "play", "settings", "achievements", "profile", "credits", "quit" })
                 Builder.Label((Component)Builder.Get(menu, "_" + button), "Label", "mm_" + button + "_title", null);
@@ -126,6 +154,7 @@ namespace CarParkingGame.Example
             }
             var timeAttack = widgets.OfType<ToolbarTimeAttackWidget>().Single();
             Builder.Label(timeAttack, "Time", null, "{0} / {1} +{2}", timeAttack, "LevelTime", timeAttack, "GoalTime", timeAttack, "PenaltyTime");
+            FillStore(widgets.OfType<StoreWindow>().Single(), widgets[0].transform.root.GetComponent<StoreManager>());
             var garage = widgets.OfType<BottomGarageMenuWidget>().Single();
             foreach (var button in new[] { "menu", "cars", "statistics:car_info", "upgrades", "customization", "drive" })
                 Builder.Label((Component)Builder.Get(garage, "_" + button.Split(':')[0]), "Label", "mg_" + button.Split(':').Last() + "_title", null);

@@ -69,21 +69,22 @@ namespace UnityEngine
         public static void Step()
         {
             Time.frameCount++;
-            foreach (var mb in LiveBehaviours())
+            var live = LiveBehaviours();
+            foreach (var mb in live)
             {
-                if (mb.Started || !mb.Awoken || !mb.isActiveAndEnabled) continue;
+                if (mb.Started || !mb.Awoken || mb.Destroyed || !mb.isActiveAndEnabled) continue;
                 mb.Started = true;
                 Invoke(mb, "Start", new object[0], true);
             }
-            foreach (var mb in LiveBehaviours())
-                if (mb.Started && mb.isActiveAndEnabled) Invoke(mb, "Update", new object[0], true);
+            foreach (var mb in live)
+                if (mb.Started && !mb.Destroyed && mb.isActiveAndEnabled) Invoke(mb, "Update", new object[0], true);
             foreach (var c in _coroutines.ToList())
             {
                 if (c.Done || c.LastFrame == Time.frameCount || !Ready(c)) continue;
                 Advance(c);
             }
-            foreach (var mb in LiveBehaviours())
-                if (mb.Started && mb.isActiveAndEnabled) Invoke(mb, "LateUpdate", new object[0], true);
+            foreach (var mb in live)
+                if (mb.Started && !mb.Destroyed && mb.isActiveAndEnabled) Invoke(mb, "LateUpdate", new object[0], true);
             DestroyQueued();
             if (_pendingScene != null) LoadPendingScene();
             BackPressed = false;
@@ -93,8 +94,21 @@ namespace UnityEngine
         /// <summary>Every object of the loaded scenes (and those kept on load), depth first.</summary>
         public static IEnumerable<GameObject> SceneObjects()
         {
-            return _objects.Where(g => !g.IsAsset && !g.Destroyed && g.transform.parent == null)
-                .ToList().SelectMany(g => g.Hierarchy());
+            var found = new List<GameObject>();
+            foreach (var root in Roots()) Collect(root, found, false);
+            return found;
+        }
+
+        private static List<GameObject> Roots()
+        {
+            return _objects.Where(g => !g.IsAsset && !g.Destroyed && g.transform.parent == null).ToList();
+        }
+
+        private static void Collect(GameObject go, List<GameObject> found, bool activeOnly)
+        {
+            if (activeOnly && !go.ActiveSelf) return;
+            found.Add(go);
+            foreach (var child in go.transform.Children) Collect(child.gameObject, found, activeOnly);
         }
 
         /// <summary>Sends a message (OnTriggerEnter, OnCollisionEnter...) to the scripts of an active object.</summary>
@@ -142,7 +156,13 @@ namespace UnityEngine
 
         private static List<MonoBehaviour> LiveBehaviours()
         {
-            return SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList();
+            var active = new List<GameObject>();
+            foreach (var root in Roots()) Collect(root, active, true);
+            var live = new List<MonoBehaviour>();
+            foreach (var go in active)
+                foreach (var c in go.Components)
+                    if (c is MonoBehaviour && !c.Destroyed) live.Add((MonoBehaviour)c);
+            return live;
         }
 
         internal static void Register(GameObject go) { _objects.Add(go); }

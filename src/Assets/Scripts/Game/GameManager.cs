@@ -99,6 +99,62 @@ namespace CarParkingGame.Game {
             if(Input.GetKeyDown(KeyCode.Escape)) {
                 UisManager.OnBack(BackPressType.HardwareButton);
             }
+            UpdateFuelTimers();
+        }
+
+        /// <summary>
+        /// Refills one fuel point every FuelRefreshSeconds up to the full tank. The time to the next point counts
+        /// down in game time and is kept as AutoRefuelCooldown, so that the time the game is closed counts too.
+        /// Also counts down the unlimited fuel and ends it when its time is over.
+        /// </summary>
+        private void UpdateFuelTimers() {
+            var variables = GameConfig.Instance.Profile.Variables;
+            var period = GameConfig.Instance.Server.Fuel.FuelRefreshSeconds;
+            if(GameConfig.Instance.Bind_Fuel >= CfgInventory.MaxFuel) {
+                _fuelNextRefresh = period;
+            } else {
+                if(_fuelNextRefresh == 0f) {
+                    // the first frame: what is left of the saved cooldown
+                    _fuelNextRefresh = (float)(variables.AutoRefuelCooldown - DateTime.Now).TotalSeconds;
+                } else {
+                    _fuelNextRefresh -= Time.deltaTime;
+                }
+                var points = 0;
+                while(_fuelNextRefresh <= 0 && GameConfig.Instance.Bind_Fuel + points < CfgInventory.MaxFuel) {
+                    points++;
+                    _fuelNextRefresh += period;
+                }
+                if(points > 0) {
+                    GameConfig.Instance.UpdateInventory(0, 0, 0, points);
+                    GameConfig.SaveProfile();
+                }
+                if(GameConfig.Instance.Bind_Fuel >= CfgInventory.MaxFuel) {
+                    _fuelNextRefresh = period;
+                }
+            }
+            variables.AutoRefuelCooldown = DateTime.Now.AddSeconds(_fuelNextRefresh);
+
+            var left = GameConfig.Instance.Bind_Fuel < CfgInventory.MaxFuel ? (int)Math.Ceiling(_fuelNextRefresh) : 0;
+            if(left / 60 != _minutesLeft || left % 60 != _secondsLeft) {
+                _minutesLeft = left / 60;
+                _secondsLeft = left % 60;
+                Bind_MinutesSecondsLeft = left > 0 ? string.Format("{0:00}:{1:00}", _minutesLeft, _secondsLeft) : string.Empty;
+                if(AutoRefuelChanged != null)
+                    AutoRefuelChanged(_minutesLeft, _secondsLeft);
+            }
+
+            var unlimited = variables.UnlimitedFuelUntil - DateTime.Now;
+            if(unlimited > TimeSpan.Zero) {
+                _unlimitedFuelCleared = false;
+                _hoursLeft = (int)unlimited.TotalHours;
+                var text = string.Format("{0:00}:{1:00}:{2:00}", _hoursLeft, unlimited.Minutes, unlimited.Seconds);
+                if(text != Bind_HoursMinutesSecondsLeft)
+                    Bind_HoursMinutesSecondsLeft = text;
+            } else if(!_unlimitedFuelCleared) {
+                _unlimitedFuelCleared = true;
+                Bind_HoursMinutesSecondsLeft = string.Empty;
+                OnUnlimitedFuelChanged();
+            }
         }
 
         private void AchievementsManagerOnAchievementEarned(object sender, AchiEventArgs achiEventArgs) {

@@ -32,12 +32,14 @@ namespace CarParkingGame.Interface
         {
             base.DoAfterHide();
             UisManager.Get<MainBackgroundWidget>().Holder.SetActive(false);
+            UisManager.Get<StarterPackWidget>().HideIfVisible();
         }
 
         protected override void DoAfterShow()
         {
             base.DoAfterShow();
             DayByDayRewardWindow.CheckDayByDayReward();
+            UisManager.Get<StarterPackWidget>().PrepareAndShow(StarterPackWidget.StarterPackType.Basic);
         }
     }
 }
