@@ -95,6 +95,7 @@ namespace CarParkingGame.Example
                 var field = c.GetType().GetField(member, AnyInstance) ?? BaseField(c.GetType(), member);
                 if (field == null) continue;
                 var value = field.GetValue(c);
+                if (value is GameObject && ((GameObject)value).GetComponent<Button>() != null) value = ((GameObject)value).GetComponent<Button>();
                 if (value is Button)
                 {
                     var button = (Button)value;
@@ -120,6 +121,13 @@ namespace CarParkingGame.Example
                     ((Slider)value).value = Parse<float>(args[0]);
                     return;
                 }
+            }
+            foreach (var c in go.GetComponents<Component>())
+            {
+                var property = c.GetType().GetProperty(member, BindingFlags.Instance | BindingFlags.Public);
+                if (property == null || !property.CanWrite || args.Length != 1) continue;
+                property.SetValue(c, Convert.ChangeType(args[0], property.PropertyType, CultureInfo.InvariantCulture));
+                return;
             }
             foreach (var c in go.GetComponents<Component>())
             {

@@ -103,6 +103,21 @@ namespace CarParkingGame.Example
             Builder.Wire(video);
         }
 
+        /// <summary>
+        /// The achievements the window lists (every one the game knows), the item it copies for each with its reward
+        /// button, and how long the notification stays.
+        /// </summary>
+        private static void FillAchievements(AchievementsWindow window, AchievementNotificationWidget notification)
+        {
+            var names = typeof(Game.GameProgress.AchievementsManager).GetNestedType("AchiNames", System.Reflection.BindingFlags.NonPublic);
+            Builder.Set(window, "_achievements", names.GetFields().Select(f => (string)f.GetValue(null)).ToArray());
+            var item = (AchievementItem)Builder.Get(window, "_achiPrefab");
+            var reward = (GameObject)Builder.Get(item, "_rewardButton");
+            Builder.Add<Button>(reward).onClick.AddPersistentListener((UnityEngine.Events.UnityAction)item.RewardButtonAction);
+            Builder.Label(item, "Progress", null, "{0}%", item, "Bind_Progress");
+            Builder.Set(notification, "_visibleSeconds", 3f);
+        }
+
         /// <summary>The player level each stage asks for.</summary>
         private static readonly int[] MinPlayerLevels = { 1, 5, 10 };
 
@@ -155,6 +170,12 @@ namespace CarParkingGame.Example
             var timeAttack = widgets.OfType<ToolbarTimeAttackWidget>().Single();
             Builder.Label(timeAttack, "Time", null, "{0} / {1} +{2}", timeAttack, "LevelTime", timeAttack, "GoalTime", timeAttack, "PenaltyTime");
             FillStore(widgets.OfType<StoreWindow>().Single(), widgets[0].transform.root.GetComponent<StoreManager>());
+            FillAchievements(widgets.OfType<AchievementsWindow>().Single(), widgets.OfType<AchievementNotificationWidget>().Single());
+            var settings = widgets.OfType<SettingsWindow>().Single();
+            var social = widgets[0].transform.root.GetComponent<SocialManager>();
+            Builder.Add<Button>((GameObject)Builder.Get(settings, "_socialSignInButton")).onClick.AddPersistentListener((UnityEngine.Events.UnityAction)social.SignIn);
+            Builder.Add<Button>((GameObject)Builder.Get(settings, "_socialSignOutButton")).onClick.AddPersistentListener((UnityEngine.Events.UnityAction)social.SignOut);
+            Builder.Label(settings, "Sound", null, "{0} {1}", settings, "Bind_AudioSound", settings, "Bind_AudioMusic");
             var garage = widgets.OfType<BottomGarageMenuWidget>().Single();
             foreach (var button in new[] { "menu", "cars", "statistics:car_info", "upgrades", "customization", "drive" })
                 Builder.Label((Component)Builder.Get(garage, "_" + button.Split(':')[0]), "Label", "mg_" + button.Split(':').Last() + "_title", null);

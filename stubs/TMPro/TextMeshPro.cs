@@ -28,6 +28,7 @@ namespace TMPro
 
     public class TMP_InputField : Selectable
     {
+        [System.Serializable]
         public class SubmitEvent : UnityEvent<string> { }
 
         public string text { get; set; } = string.Empty;

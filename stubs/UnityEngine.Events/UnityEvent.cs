@@ -9,11 +9,32 @@ namespace UnityEngine.Events
     public delegate void UnityAction<T0>(T0 arg0);
 
     /// <summary>
-    /// The listeners added at run time. Not serialized: a copy made by Instantiate starts without them, as in Unity.
+    /// The listeners a scene or prefab holds (persistent: Instantiate copies them, pointed at the copy) and those
+    /// added at run time (not copied, as in Unity). RemoveAllListeners removes only the run-time ones.
     /// </summary>
+    [Serializable]
     public abstract class UnityEventBase
     {
-        protected readonly List<Delegate> _calls = new List<Delegate>();
+        [SerializeField] private List<Delegate> m_PersistentCalls = new List<Delegate>();
+
+        [NonSerialized] protected readonly List<Delegate> _calls = new List<Delegate>();
+
+        /// <summary>What the inspector wires: the host's scenes and prefabs call it.</summary>
+        public void AddPersistentListener(Delegate call)
+        {
+            m_PersistentCalls.Add(call);
+        }
+
+        /// <summary>The persistent listeners, then the run-time ones, as they are when the call starts.</summary>
+        protected Delegate[] Calls
+        {
+            get
+            {
+                var all = new List<Delegate>(m_PersistentCalls);
+                all.AddRange(_calls);
+                return all.ToArray();
+            }
+        }
 
         public void RemoveAllListeners()
         {
@@ -31,6 +52,7 @@ namespace UnityEngine.Events
         }
     }
 
+    [Serializable]
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call)
@@ -48,13 +70,14 @@ namespace UnityEngine.Events
         /// </summary>
         public void Invoke()
         {
-            foreach (UnityAction call in _calls.ToArray())
+            foreach (UnityAction call in Calls)
             {
                 call();
             }
         }
     }
 
+    [Serializable]
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call)
@@ -69,7 +92,7 @@ namespace UnityEngine.Events
 
         public void Invoke(T0 arg0)
         {
-            foreach (UnityAction<T0> call in _calls.ToArray())
+            foreach (UnityAction<T0> call in Calls)
             {
                 call(arg0);
             }

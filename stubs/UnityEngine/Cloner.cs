@@ -103,7 +103,9 @@ namespace UnityEngine
                 return copy;
             }
             if (!type.IsDefined(typeof(SerializableAttribute), false) || type.Assembly == typeof(object).Assembly) return Skip;
-            var obj = RuntimeHelpers.GetUninitializedObject(type);
+            var obj = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true)
+                : RuntimeHelpers.GetUninitializedObject(type);
             map[value] = obj;
             CopyFields(value, obj, map);
             return obj;

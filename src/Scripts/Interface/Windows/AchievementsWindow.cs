@@ -47,7 +47,7 @@ namespace CarParkingGame.Interface
         {
             if (_isInitialized)
             {
-                foreach (var child in _grid.GetComponentsInChildren<AchievementItem>())
+                foreach (var child in _grid.GetComponentsInChildren<AchievementItem>(true))
                 {
                     if (child.Completed) continue;
                     child.RefreshAchi(AchievementsManager.GetAchiProgress(child.AchiId));
