@@ -7,28 +7,10 @@ namespace CarParkingGame.Tests
     {
         private const string Garage = "wait 5;click _play OnPointerClick;wait 3;";
 
-        /// <summary>A player with the first car and the given money, past the day's reward and the test drive.</summary>
-        internal static GameRun WithFirstCar(ulong cash, ulong gold = 0)
-        {
-            var run = new GameRun();
-            run.EditProfile(p =>
-            {
-                p.Variables.TestDriveTimeLeft = 0;
-                p.DayByDay.LastClaimedReward = System.DateTime.Now;
-            });
-            run.Play(GameRun.FirstCar);
-            run.EditProfile(p =>
-            {
-                p.Inventory.Currency1 = cash;
-                p.Inventory.Currency2 = gold;
-            });
-            return run;
-        }
-
         [Fact]
         public void PaintRimsWindowsAndPlatesAreBoughtOnceAndKept()
         {
-            var run = WithFirstCar(100000);
+            var run = GameRun.WithFirstCar(100000);
             var output = run.Play(Garage + "click _customization OnPointerClick;wait 2;"
                 + "click _paint OnPointerClick;wait 2;click PickButton_3 OnPointerClick;wait 1;click CustomPurchaseWidget _cur1Button;wait 2;click ConfirmPaymentWindow _yes;wait 2;back;wait 2;"
                 + "click _rims OnPointerClick;wait 2;click PickButton_5 OnPointerClick;wait 1;click CustomPurchaseWidget _cur1Button;wait 2;click ConfirmPaymentWindow _yes;wait 2;back;wait 2;"
@@ -51,7 +33,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void PreviewLeftUnboughtIsGoneAfterBack()
         {
-            var output = WithFirstCar(100000).Play(Garage + "screen;click _customization OnPointerClick;wait 2;click _paint OnPointerClick;wait 2;click PickButton_3 OnPointerClick;wait 1;screen;back;wait 2;screen");
+            var output = GameRun.WithFirstCar(100000).Play(Garage + "screen;click _customization OnPointerClick;wait 2;click _paint OnPointerClick;wait 2;click PickButton_3 OnPointerClick;wait 1;screen;back;wait 2;screen");
             var cars = output.Split('\n').Where(l => l.StartsWith("cars: ")).ToList();
             Assert.Contains("paint=3", cars[1]);
             Assert.Equal(cars[0], cars[2]);
@@ -61,7 +43,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void UpgradeLevelIsBoughtShownInTheStatisticsAndKept()
         {
-            var run = WithFirstCar(10000);
+            var run = GameRun.WithFirstCar(10000);
             var output = run.Play(Garage + "click _upgrades OnPointerClick;wait 2;click UpgradesPartsWidget _upgrSpeed;wait 1;screen;click UpgradesPurchaseWidget _cur1Button;wait 2;click ConfirmPaymentWindow _yes;wait 2;screen");
             Assert.Contains("UpgradesPurchaseWidget Currency1Cost=2000", output);
             Assert.Contains("_speed.Bar=0.4 _speed.UpgradeBar=0.44", output);
@@ -74,7 +56,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void MaxedUpgradeOffersNoPurchaseAndKeepsItsBars()
         {
-            var run = WithFirstCar(100000);
+            var run = GameRun.WithFirstCar(100000);
             run.EditProfile(p => p.Cars[0].SelectedUpgradeSpeed = 5);
             var output = run.Play(Garage + "click _upgrades OnPointerClick;wait 2;click UpgradesPartsWidget _upgrSpeed;wait 1;screen;click UpgradesPurchaseWidget _cur1Button");
             Assert.Contains("_speed.Bar=0.62 _speed.UpgradeBar=0.62", output);
@@ -87,7 +69,7 @@ namespace CarParkingGame.Tests
         public void BoughtLevelsReachTheDrivenCar()
         {
             const string drive = Garage + "click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 8;screen";
-            var run = WithFirstCar(0);
+            var run = GameRun.WithFirstCar(0);
             Assert.Contains("cars: Car_1 speed=18 ", run.Play(drive));
             run.EditProfile(p => p.Cars[0].SelectedUpgradeSpeed = 5);
             Assert.Contains("cars: Car_1 speed=28 ", run.Play(drive));

@@ -8,7 +8,7 @@ namespace CarParkingGame.Tests
     {
         private static GameRun With(Action<CarParkingGame.Game.Configuration.PlayerProfile.CfgProfile> edit)
         {
-            var run = CustomizationTests.WithFirstCar(1000, 100);
+            var run = GameRun.WithFirstCar(1000, 100);
             run.EditProfile(edit);
             return run;
         }

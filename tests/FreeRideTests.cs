@@ -31,7 +31,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void FreeRideStartsDrivesAndReturnsToTheGarage()
         {
-            var output = CustomizationTests.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click StagePickerScreen CallFreeRideButton;wait 5;screen;click FreeRideStartWindow _startButton;wait 3;axis Accelerate 1;wait 3;screen;back;wait 2;click PauseWindow _garage;wait 5;screen");
+            var output = GameRun.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click StagePickerScreen CallFreeRideButton;wait 5;screen;click FreeRideStartWindow _startButton;wait 3;axis Accelerate 1;wait 3;screen;back;wait 2;click PauseWindow _garage;wait 5;screen");
             Assert.Contains("windows: FreeRideStartWindow", output);
             Assert.Contains("windows: FreeRidePlayWindow", output);
             Assert.Matches(@"cars: Car_1 speed=1\d", output);
@@ -42,7 +42,7 @@ namespace CarParkingGame.Tests
         public void TestDriveFillsTheStageMoreSparselyThanFreeRide()
         {
             var testDrive = StaticCars(new GameRun().Play(TestDrive));
-            var freeRide = StaticCars(CustomizationTests.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click StagePickerScreen CallFreeRideButton;wait 5;screen"));
+            var freeRide = StaticCars(GameRun.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click StagePickerScreen CallFreeRideButton;wait 5;screen"));
             Assert.InRange(testDrive, 0, 10);
             Assert.InRange(freeRide, 5, 29);
         }

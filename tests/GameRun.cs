@@ -77,6 +77,24 @@ namespace CarParkingGame.Tests
         /// <summary>A player past the test drive with the first car collected, in the garage.</summary>
         public const string FirstCar = "wait 5;click _play OnPointerClick;wait 3;click CollectFirstCarWindow _unlockCar;wait 3;";
 
+        /// <summary>A player with the first car and the given money, past the day's reward and the test drive.</summary>
+        public static GameRun WithFirstCar(ulong cash, ulong gold = 0)
+        {
+            var run = new GameRun();
+            run.EditProfile(p =>
+            {
+                p.Variables.TestDriveTimeLeft = 0;
+                p.DayByDay.LastClaimedReward = System.DateTime.Now;
+            });
+            run.Play(GameRun.FirstCar);
+            run.EditProfile(p =>
+            {
+                p.Inventory.Currency1 = cash;
+                p.Inventory.Currency2 = gold;
+            });
+            return run;
+        }
+
         /// <summary>A new player's first start: past the day's reward, on the main menu.</summary>
         public const string ToMainMenu = "wait 5;click Days0 OnPointerClick;wait 2;";
     }

@@ -5,24 +5,6 @@ namespace CarParkingGame.Tests
 {
     public class GarageTests
     {
-        /// <summary>A player with the first car, the day's reward collected and the test drive used up.</summary>
-        private static GameRun WithFirstCar(ulong cash, ulong gold = 0)
-        {
-            var run = new GameRun();
-            run.EditProfile(p =>
-            {
-                p.Variables.TestDriveTimeLeft = 0;
-                p.DayByDay.LastClaimedReward = System.DateTime.Now;
-            });
-            run.Play(GameRun.FirstCar);
-            run.EditProfile(p =>
-            {
-                p.Inventory.Currency1 = cash;
-                p.Inventory.Currency2 = gold;
-            });
-            return run;
-        }
-
         [Fact]
         public void NewProfileIsOfferedTheTestDrive()
         {
@@ -47,7 +29,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void SecondCarIsBoughtWithCashAndSelected()
         {
-            var run = WithFirstCar(30000);
+            var run = GameRun.WithFirstCar(30000);
             var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;screen;click ConfirmPaymentWindow _yes;wait 2;screen");
             Assert.Contains("windows: ConfirmPaymentWindow", output);
             Assert.Contains("cars: Car_2", output);
@@ -61,7 +43,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ShortOfCashOffersGoldAndBuysNothing()
         {
-            var run = WithFirstCar(1000);
+            var run = GameRun.WithFirstCar(1000);
             var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;screen;back;wait 2");
             Assert.Contains("windows: ShortOnMoneyWindow", output);
             Assert.Equal(1000UL, run.Profile.Inventory.Currency1);
@@ -71,7 +53,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ShortOfCashPaysInGoldInstead()
         {
-            var run = WithFirstCar(1000, 300);
+            var run = GameRun.WithFirstCar(1000, 300);
             run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;click ShortOnMoneyWindow UseCurrency2;wait 2;click ConfirmPaymentWindow _yes;wait 2");
             var profile = run.Profile;
             Assert.Equal(1000UL, profile.Inventory.Currency1);
@@ -82,7 +64,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void OwnedCarIsSelectedNotBoughtAndBackWalksOut()
         {
-            var run = WithFirstCar(30000);
+            var run = GameRun.WithFirstCar(30000);
             run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;click ConfirmPaymentWindow _yes;wait 2");
             var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_1 OnPointerClick;wait 2;click CarPurchaseWidget _selectButton;wait 2;screen;back;wait 2;screen");
             Assert.Contains("cars: Car_1", output);
@@ -95,7 +77,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void DayByDayCarShowsItsDaysLeftInsteadOfPrices()
         {
-            var output = WithFirstCar(900000).Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_12 OnPointerClick;wait 2;screen;click CarPurchaseWidget _cur1Button");
+            var output = GameRun.WithFirstCar(900000).Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_12 OnPointerClick;wait 2;screen;click CarPurchaseWidget _cur1Button");
             Assert.Contains("CarPurchaseWidget labels: Days left: 30", output);
             Assert.Contains("_cur1Button is not interactable", output);
         }
@@ -103,7 +85,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void StatisticsWindowShowsThePickedCarsResults()
         {
-            var output = WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _statistics OnPointerClick;wait 2;screen");
+            var output = GameRun.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _statistics OnPointerClick;wait 2;screen");
             Assert.Contains("windows: CarStatsWindow", output);
             Assert.Contains("LevelsTotal=75", output);
         }

@@ -23,7 +23,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void SignInFromSettingsIsRememberedAndRedoneAtStart()
         {
-            var run = CustomizationTests.WithFirstCar(0);
+            var run = GameRun.WithFirstCar(0);
             run.EditProfile(p => p.Settings.Social.SignedIn = false);
             var output = run.Play("wait 5;click _settings OnPointerClick;wait 2;click SettingsWindow _socialSignInButton;wait 1");
             Assert.Contains("Login successful!", output);
@@ -34,7 +34,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ProfileWindowCountsTheDrives()
         {
-            var output = CustomizationTests.WithFirstCar(0).Play(Drive + "click TimeAttackFinishWindow _garageButton;wait 5;screen;click StarterPackWindow CallMaybeLater;wait 2;back;wait 2;click _profile OnPointerClick;wait 2;screen");
+            var output = GameRun.WithFirstCar(0).Play(Drive + "click TimeAttackFinishWindow _garageButton;wait 5;screen;click StarterPackWindow CallMaybeLater;wait 2;back;wait 2;click _profile OnPointerClick;wait 2;screen");
             Assert.Contains("windows: StarterPackWindow", output);
             Assert.Contains("StarterPackWindow labels: Special Offer", output);
             Assert.Contains("ProfileWindow Cur1Earned=", output);
@@ -45,7 +45,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void LanguageAndSoundSurviveARestart()
         {
-            var run = CustomizationTests.WithFirstCar(0);
+            var run = GameRun.WithFirstCar(0);
             run.Play("wait 5;click _settings OnPointerClick;wait 2;click SettingsWindow SetLanguage PL;click AudioSoundSlider value 0;wait 1");
             var output = run.Play("wait 5;screen;click _settings OnPointerClick;wait 2;screen");
             Assert.Contains("BottomMainMenuWidget labels: Graj", output);
@@ -56,14 +56,14 @@ namespace CarParkingGame.Tests
         [Fact]
         public void PauseLeadsIntoTheSettings()
         {
-            var output = CustomizationTests.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;click TimeAttackStartWindow _startButton;wait 3;back;wait 2;click PauseWindow _settings;wait 2;screen");
+            var output = GameRun.WithFirstCar(0).Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;click TimeAttackStartWindow _startButton;wait 3;back;wait 2;click PauseWindow _settings;wait 2;screen");
             Assert.Contains("windows: PauseWindow, SettingsWindow", output);
         }
 
         [Fact]
         public void LikedGameLeadsToTheRatingWhichOpensTheStore()
         {
-            var run = CustomizationTests.WithFirstCar(0);
+            var run = GameRun.WithFirstCar(0);
             run.EditProfile(p => p.Progress.Rate.Parked = 1);
             var output = run.Play(Drive + "click TimeAttackFinishWindow _nextButton;wait 2;screen;click LikeGameWindow _yes;wait 2;screen;click RateWindow _rate;wait 2");
             Assert.Contains("windows: LikeGameWindow", output);
@@ -75,7 +75,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void DislikedGameAsksAgainLater()
         {
-            var run = CustomizationTests.WithFirstCar(0);
+            var run = GameRun.WithFirstCar(0);
             run.EditProfile(p => p.Progress.Rate.Parked = 1);
             var output = run.Play(Drive + "click TimeAttackFinishWindow _nextButton;wait 2;click LikeGameWindow _no;wait 3;screen");
             Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=2", output);

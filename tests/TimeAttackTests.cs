@@ -12,7 +12,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ParkingInTimeFinishesWithATrophyAndRewardsThatAreKept()
         {
-            var run = CustomizationTests.WithFirstCar(1000);
+            var run = GameRun.WithFirstCar(1000);
             var output = run.Play(Level1 + "screen;" + Drive + "wait 3;" + Park + "screen");
             Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=1 FuelCost=2", output);
             Assert.Contains("TimeAttackFinishWindow labels: Success!", output);
@@ -30,7 +30,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ParkingPastBronzeIsTooSlow()
         {
-            var run = CustomizationTests.WithFirstCar(1000);
+            var run = GameRun.WithFirstCar(1000);
             var output = run.Play(Level1 + Drive + "wait 40;" + Park + "screen");
             Assert.Contains("TimeAttackFinishWindow labels: Too slow", output);
             Assert.Equal(1, run.Profile.Levels.Single().TimesTooSlow);
@@ -40,7 +40,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void CrashShowsPayAndGoWhichAsksForGoldWhenShort()
         {
-            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;screen;click TimeAttackFinishWindow _payAndGoButton;wait 2;screen");
+            var output = GameRun.WithFirstCar(1000).Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;screen;click TimeAttackFinishWindow _payAndGoButton;wait 2;screen");
             Assert.Contains("TimeAttackFinishWindow labels: Crashed", output);
             Assert.Contains("windows: TimeAttackFinishWindow, ShortOnMoneyWindow", output);
         }
@@ -48,7 +48,7 @@ namespace CarParkingGame.Tests
         [Fact]
         public void PayAndGoContinuesTheCrashedDriveForGold()
         {
-            var run = CustomizationTests.WithFirstCar(1000, 10);
+            var run = GameRun.WithFirstCar(1000, 10);
             var output = run.Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;click TimeAttackFinishWindow _payAndGoButton;wait 3;screen");
             Assert.Contains("windows: TimeAttackPlayWindow", output);
             Assert.Equal(8UL, run.Profile.Inventory.Currency2);
@@ -57,28 +57,28 @@ namespace CarParkingGame.Tests
         [Fact]
         public void ConeHitAddsFiveSeconds()
         {
-            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;collide Cone(Clone) Player;wait 1;screen");
+            var output = GameRun.WithFirstCar(1000).Play(Level1 + "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;collide Cone(Clone) Player;wait 1;screen");
             Assert.Contains("ToolbarTimeAttackWidget labels: 00:08.00", output);
         }
 
         [Fact]
         public void NextOpensTheFollowingLevel()
         {
-            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "wait 3;" + Park + "click TimeAttackFinishWindow _nextButton;wait 5;screen");
+            var output = GameRun.WithFirstCar(1000).Play(Level1 + Drive + "wait 3;" + Park + "click TimeAttackFinishWindow _nextButton;wait 5;screen");
             Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=2", output);
         }
 
         [Fact]
         public void BackWhileDrivingPausesTheGame()
         {
-            var output = CustomizationTests.WithFirstCar(1000).Play(Level1 + Drive + "back;wait 2;screen");
+            var output = GameRun.WithFirstCar(1000).Play(Level1 + Drive + "back;wait 2;screen");
             Assert.Contains("windows: PauseWindow", output);
         }
 
         [Fact]
         public void LockedLevelAndEmptyTankDoNotStartADrive()
         {
-            var run = CustomizationTests.WithFirstCar(1000);
+            var run = GameRun.WithFirstCar(1000);
             var locked = run.Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level4 OnPointerClick;wait 3;screen");
             Assert.Contains("button_click_error", locked);
             Assert.Contains("screen: StagePickerScreen", locked);

@@ -1,7 +1,5 @@
-using CarParkingGame.Game;
 using CarParkingGame.UiSolution.Interface;
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace CarParkingGame.Interface
 {
@@ -26,28 +24,16 @@ namespace CarParkingGame.Interface
 		/// </summary>
 		public override void OnAwake()
 		{
-			Wire(_windows, CallWindows);
-			Wire(_paint, CallPaint);
-			Wire(_rims, CallRims);
-			Wire(_plates, CallPlates);
+			BottomGarageMenuWidget.Wire(_windows, CallWindows);
+			BottomGarageMenuWidget.Wire(_paint, CallPaint);
+			BottomGarageMenuWidget.Wire(_rims, CallRims);
+			BottomGarageMenuWidget.Wire(_plates, CallPlates);
 			base.OnAwake();
 		}
 
 		#endregion
 
 		#region Actions
-
-		private static void Wire(BottomMenuButton button, UnityAction action)
-		{
-			button.IsInteractable = true;
-			button.OnClick.AddListener(() =>
-			{
-				if (GameManager.LoadingCar)
-					return;
-				AudioManager.PlayButtonClick();
-				action();
-			});
-		}
 
 		private static void OpenPicker<T>(GarageScreen.GarageState state) where T : AbstractScrollPickerWidget
 		{

@@ -63,7 +63,10 @@ namespace CarParkingGame.Interface
 
 		#region Actions
 
-		private static void Wire(BottomMenuButton button, UnityAction action)
+		/// <summary>
+		/// Makes the button tappable: a click sound, then the action, unless a car is loading
+		/// </summary>
+		internal static void Wire(BottomMenuButton button, UnityAction action)
 		{
 			button.IsInteractable = true;
 			button.OnClick.AddListener(() =>
