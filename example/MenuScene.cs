@@ -129,6 +129,7 @@ namespace CarParkingGame.Example
             for (var i = 0; i < days.Length; i++)
             {
                 Builder.Set(days[i], i == days.Length - 1 ? "_currency2" : "_currency1", i == days.Length - 1 ? 25 : 1000 * (i + 1));
+                Builder.Label(days[i], "Reward", null, "Day {0}: {1} cash {2} gold", days[i], "Day", days[i], "Currency1", days[i], "Currency2");
             }
             Builder.Set(Builder.Get(daily, "DayCar"), "_exclusiveCarId", 12);
             Builder.Set(widgets.OfType<CollectFirstCarWindow>().Single(), "_firstCarId", 1);
