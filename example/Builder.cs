@@ -29,12 +29,6 @@ namespace CarParkingGame.Example
         }
 
         /// <summary>A component that other objects of the scene may reference by its type.</summary>
-        public static Component Share(Component c)
-        {
-            Shared.Add(c);
-            return c;
-        }
-
         public static T Share<T>(T c) where T : Component
         {
             Shared.Add(c);

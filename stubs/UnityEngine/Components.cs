@@ -65,11 +65,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        private readonly Dictionary<string, int> _integers = new Dictionary<string, int>();
-
-        public void SetInteger(string name, int value) { _integers[name] = value; }
-
-        public int GetInteger(string name) { int v; return _integers.TryGetValue(name, out v) ? v : 0; }
+        public void SetInteger(string name, int value) { Debug.Log("Animator " + this.name + ": " + name + "=" + value); }
 
         public void SetTrigger(string name) { Debug.Log("Animator " + this.name + ": " + name); }
     }
@@ -80,7 +76,6 @@ namespace UnityEngine
         public Vector3 angularVelocity { get; set; }
         public float drag { get; set; }
         public float angularDrag { get; set; }
-        public bool isKinematic { get; set; }
     }
 
     public class Collider : Component
@@ -106,27 +101,16 @@ namespace UnityEngine
         public GameObject gameObject { get { return _other; } }
     }
 
-    public class Shader : Object
-    {
-        public static Shader Find(string name) { return new Shader { name = name }; }
-    }
+    public class Shader : Object { }
 
     public class Texture : Object { }
-
-    public class Texture2D : Texture { }
 
     public class Cubemap : Texture { }
 
     public class Sprite : Object { }
 
-    public class Mesh : Object { }
-
     public class Material : Object
     {
-        public Material() { }
-
-        public Material(Material source) { CopyPropertiesFromMaterial(source); name = source.name; }
-
         public Shader shader { get; set; }
         public Color color { get; set; } = Color.white;
         public Texture mainTexture { get; set; }
@@ -143,17 +127,14 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        [SerializeField] private Material _sharedMaterial;
         private Material _material;
 
         public bool enabled { get; set; } = true;
 
-        public Material sharedMaterial { get { return _sharedMaterial; } set { _sharedMaterial = value; } }
-
-        /// <summary>This renderer's own copy of its shared material, made on first use as Unity does.</summary>
+        /// <summary>This renderer's own material, made on first use.</summary>
         public Material material
         {
-            get { return _material ?? (_material = _sharedMaterial == null ? new Material { name = name } : new Material(_sharedMaterial)); }
+            get { return _material ?? (_material = new Material { name = name }); }
             set { _material = value; }
         }
     }
