@@ -104,7 +104,7 @@ namespace UnityEngine
             return _objects.Where(g => !g.IsAsset && !g.Destroyed && g.transform.parent == null).ToList();
         }
 
-        private static void Collect(GameObject go, List<GameObject> found, bool activeOnly)
+        internal static void Collect(GameObject go, List<GameObject> found, bool activeOnly)
         {
             if (activeOnly && !go.ActiveSelf) return;
             found.Add(go);
@@ -209,14 +209,15 @@ namespace UnityEngine
             Invoke(mb, "OnDisable", new object[0], true);
         }
 
-        /// <summary>Runs the given builder with Awake deferred, as a scene or prefab is loaded whole, then wakes what is active.</summary>
+        /// <summary>Runs the given builder with Awake deferred, as a scene or prefab is loaded whole, then wakes what it made that is active.</summary>
         internal static void Build(Action build)
         {
+            var first = _objects.Count;
             Loading++;
             try { build(); }
             finally { Loading--; }
             if (Loading == 0)
-                foreach (var go in SceneObjects().ToList())
+                foreach (var go in _objects.Skip(first).ToList())
                     if (go.activeInHierarchy) Activate(go);
         }
 
@@ -339,7 +340,7 @@ namespace UnityEngine
                 obj.Destroyed = true;
                 return;
             }
-            var all = go.Hierarchy().ToList();
+            var all = go.Hierarchy();
             if (go.activeInHierarchy)
                 foreach (var g in all) Deactivate(g);
             foreach (var g in all)
@@ -432,8 +433,6 @@ namespace UnityEngine
         internal bool Done;
 
         public bool isDone { get { return Done; } }
-
-        public float progress { get { return Done ? 1f : 0f; } }
     }
 
     public class ResourceRequest : AsyncOperation

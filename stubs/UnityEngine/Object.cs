@@ -83,13 +83,7 @@ namespace UnityEngine
         }
     }
 
-    public class ScriptableObject : Object
-    {
-        public static T CreateInstance<T>() where T : ScriptableObject, new()
-        {
-            return new T { name = typeof(T).Name };
-        }
-    }
+    public class ScriptableObject : Object { }
 
     public class GameObject : Object
     {
@@ -133,7 +127,7 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (ActiveSelf == value) return;
-            var subtree = Hierarchy().ToList();
+            var subtree = Hierarchy();
             var before = subtree.Select(g => g.activeInHierarchy).ToList();
             ActiveSelf = value;
             for (var i = 0; i < subtree.Count; i++)
@@ -145,12 +139,11 @@ namespace UnityEngine
         }
 
         /// <summary>This object and its descendants, depth first.</summary>
-        internal IEnumerable<GameObject> Hierarchy()
+        internal List<GameObject> Hierarchy()
         {
-            yield return this;
-            foreach (var child in Trans.Children.ToList())
-                foreach (var g in child.gameObject.Hierarchy())
-                    yield return g;
+            var all = new List<GameObject>();
+            Engine.Collect(this, all, false);
+            return all;
         }
 
         internal Component Attach(Type type)
@@ -212,10 +205,6 @@ namespace UnityEngine
             return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
         }
 
-        public static GameObject Find(string name)
-        {
-            return Engine.SceneObjects().FirstOrDefault(g => g.activeInHierarchy && g.name == name);
-        }
     }
 
     public class Component : Object
@@ -240,15 +229,6 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return Owner.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Owner.GetComponentsInChildren<T>(includeInactive); }
 
-        public T GetComponentInParent<T>()
-        {
-            for (var t = transform; t != null; t = t.parent)
-            {
-                var c = t.gameObject.GetComponent<T>();
-                if (c != null) return c;
-            }
-            return default(T);
-        }
     }
 
     public class Behaviour : Component
@@ -297,7 +277,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
 
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
     }
 
     public class Transform : Component, IEnumerable
@@ -311,10 +290,6 @@ namespace UnityEngine
         public Transform parent { get { return _parent; } set { SetParent(value); } }
 
         public Transform root { get { return _parent == null ? this : _parent.root; } }
-
-        public int childCount { get { return Children.Count; } }
-
-        public Transform GetChild(int index) { return Children[index]; }
 
         public IEnumerator GetEnumerator() { return Children.ToList().GetEnumerator(); }
 
@@ -335,7 +310,7 @@ namespace UnityEngine
             }
             if (wasActive != gameObject.activeInHierarchy)
             {
-                foreach (var g in gameObject.Hierarchy().ToList())
+                foreach (var g in gameObject.Hierarchy())
                     if (wasActive) Engine.Deactivate(g);
                     else Engine.Activate(g);
             }
