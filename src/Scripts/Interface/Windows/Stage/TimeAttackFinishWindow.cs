@@ -124,6 +124,7 @@ namespace CarParkingGame.Interface
             _restartButton.onClick.AddListener(this.ActionRestartPressed);
             _garageButton.onClick.AddListener(this.ActionGaragePressed);
             _payAndGoButton.onClick.AddListener(this.ActionPayAndGoPressed);
+            _videoHelper.AddListener(this.ActionVideoPressed);
 
             _nextButton.onClick.AddListener(AudioManager.PlayButtonClick);
             _restartButton.onClick.AddListener(AudioManager.PlayButtonClick);
