@@ -55,6 +55,24 @@ namespace CarParkingGame.Tests
         }
 
         [Fact]
+        public void CrashVideoGivesGoldAndFuelUpToTheFullTank()
+        {
+            var run = GameRun.WithFirstCar(1000);
+            var output = run.Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;click _videoHelper _videoButton;wait 3;screen;click CollectVideoRewardWindow _collectReward;wait 3");
+            Assert.Contains("windows: TimeAttackFinishWindow, CollectVideoRewardWindow", output);
+            Assert.Equal(10, run.Profile.Inventory.Fuel);
+            Assert.Equal(15UL, run.Profile.Inventory.Currency2);
+        }
+
+        [Fact]
+        public void StartWindowShowsTheGoalTimesAndTheBestParkedTime()
+        {
+            var output = GameRun.WithFirstCar(1000).Play(Level1 + "screen;" + Drive + "wait 3;" + Park + "click TimeAttackFinishWindow _restartButton;wait 5;screen");
+            Assert.Contains("TimeAttackStartWindow labels: Start | 00:16.00 | 00:24.00 | 00:35.00 | --:--.--", output);
+            Assert.Contains("TimeAttackStartWindow labels: Start | 00:16.00 | 00:24.00 | 00:35.00 | 00:05.", output);
+        }
+
+        [Fact]
         public void ConeHitAddsFiveSeconds()
         {
             var output = GameRun.WithFirstCar(1000).Play(Level1 + "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;collide Cone(Clone) Player;wait 1;screen");
