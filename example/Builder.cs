@@ -41,7 +41,7 @@ namespace CarParkingGame.Example
             { "_staticCarsRefMats", 3 }, { "_staticCarsQuality", 3 }, { "_playersCarsQuality", 3 }, { "_tireMarks", 2 },
             { "_resolution", 3 }, { "TiltSteering", 2 }, { "InvertControls", 2 }, { "_trophies", 4 }, { "_trophyIcons", 4 },
             { "_borders", 4 }, { "_numbers", 4 }, { "_rewardBoxes", 3 }, { "_rewardAnimators", 3 }, { "_holders", 2 },
-            { "_starterPacks", 2 }, { "_fuelParticlePosition", 10 }, { "Days", 7 }, { "_levelsHolder", 3 }, { "_stageBronze", 3 }, { "_stageSilver", 3 }, { "_stageGold", 3 },
+            { "_starterPacks", 2 }, { "_fuelParticlePosition", 10 }, { "Days", 7 }, { "_levelsHolder", 3 }, { "_stageBronze", 3 }, { "_stageSilver", 3 }, { "_stageGold", 3 }, { "_refreshIcons", 3 },
         };
 
         /// <summary>Components that a script finds beside itself with GetComponent, as its prefab holds them.</summary>

@@ -86,14 +86,7 @@ namespace CarParkingGame.Example
             {
                 var holder = (GameObject)Builder.Get(store, "_body" + body);
                 holder.SetActive(false);
-                var kind = body == "Currency1" ? "Cur1" : "Cur2";
-                for (var i = 1; i <= 6; i++)
-                {
-                    var code = (body == "Currency1" ? 10 : 20) + i;
-                    var button = Builder.Add<Button>(Builder.Node((body == "Currency1" ? "Cash" : "Gold") + i, holder.transform));
-                    button.onClick.AddListener(() => manager.ActionBuy(code));
-                    Builder.Label(button, "Label", null, "{0} for {1}", manager, "Bind_" + kind + "_Iap" + i, manager, "Bind_" + kind + "_Iap" + i + "_Cost");
-                }
+                Packs(body, holder.transform, manager);
             }
             var gift = (Button)Builder.Get(store, "_freeCurrency2");
             var video = gift.gameObject.AddComponent<VideoButton>();
@@ -101,6 +94,20 @@ namespace CarParkingGame.Example
             Builder.Set(video, "_defaultBehaviour", true);
             Builder.Set(video, "_reward", CollectVideoRewardWindow.RewardType.FreeGold);
             Builder.Wire(video);
+        }
+
+        /// <summary>The six packs of a currency: Cash1..6 or Gold1..6, each a button that buys it, as the store shows them.</summary>
+        private static GameObject[] Packs(string body, Transform parent, StoreManager manager)
+        {
+            var kind = body == "Currency1" ? "Cur1" : "Cur2";
+            return Enumerable.Range(1, 6).Select(i =>
+            {
+                var code = (body == "Currency1" ? 10 : 20) + i;
+                var button = Builder.Add<Button>(Builder.Node((body == "Currency1" ? "Cash" : "Gold") + i, parent));
+                button.onClick.AddListener(() => manager.ActionBuy(code));
+                Builder.Label(button, "Label", null, "{0} for {1}", manager, "Bind_" + kind + "_Iap" + i, manager, "Bind_" + kind + "_Iap" + i + "_Cost");
+                return button.gameObject;
+            }).ToArray();
         }
 
         /// <summary>
@@ -168,9 +175,17 @@ namespace CarParkingGame.Example
                     for (var level = 1; level <= Constants.Game.LevelCount[stage - 1]; level++)
                         Builder.Set(Builder.Add<LevelButton>(Builder.Node("Level" + level, holder.transform)), "_levelId", level);
             }
+            var start = widgets.OfType<TimeAttackStartWindow>().Single();
+            foreach (var time in new[] { "GoldTime", "SilverTime", "BronzeTime", "BestTime" })
+                Builder.Label(start, time, null, "{0}", start, "Bing_" + time);
             var timeAttack = widgets.OfType<ToolbarTimeAttackWidget>().Single();
             Builder.Label(timeAttack, "Time", null, "{0} / {1} +{2}", timeAttack, "LevelTime", timeAttack, "GoalTime", timeAttack, "PenaltyTime");
-            FillStore(widgets.OfType<StoreWindow>().Single(), widgets[0].transform.root.GetComponent<StoreManager>());
+            var store = widgets[0].transform.root.GetComponent<StoreManager>();
+            FillStore(widgets.OfType<StoreWindow>().Single(), store);
+            var shortOnMoney = widgets.OfType<ShortOnMoneyWindow>().Single();
+            Builder.Set(shortOnMoney, "_getCurrency1", Packs("Currency1", shortOnMoney.transform, store));
+            Builder.Set(shortOnMoney, "_getCurrency2", Packs("Currency2", shortOnMoney.transform, store));
+            Builder.Add<Button>((GameObject)Builder.Get(shortOnMoney, "_useCoins")).onClick.AddPersistentListener((UnityEngine.Events.UnityAction)shortOnMoney.UseCurrency2);
             FillAchievements(widgets.OfType<AchievementsWindow>().Single(), widgets.OfType<AchievementNotificationWidget>().Single());
             var settings = widgets.OfType<SettingsWindow>().Single();
             var social = widgets[0].transform.root.GetComponent<SocialManager>();

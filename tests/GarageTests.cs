@@ -44,8 +44,10 @@ namespace CarParkingGame.Tests
         public void ShortOfCashOffersGoldAndBuysNothing()
         {
             var run = GameRun.WithFirstCar(1000);
-            var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;screen;back;wait 2");
+            var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;click Cash1 OnPointerClick;wait 2;screen;back;wait 2");
             Assert.Contains("windows: ShortOnMoneyWindow", output);
+            Assert.Contains("ShortOnMoneyWindow labels: 50000 for $0.99 | 600 for $0.99 | 900 for $0.99", output);
+            Assert.Contains("OnPurchaseFailed", output);
             Assert.Equal(1000UL, run.Profile.Inventory.Currency1);
             Assert.Single(run.Profile.Cars);
         }
@@ -54,7 +56,7 @@ namespace CarParkingGame.Tests
         public void ShortOfCashPaysInGoldInstead()
         {
             var run = GameRun.WithFirstCar(1000, 300);
-            run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;click ShortOnMoneyWindow UseCurrency2;wait 2;click ConfirmPaymentWindow _yes;wait 2");
+            run.Play("wait 5;click _play OnPointerClick;wait 3;click _cars OnPointerClick;wait 2;click PickButton_2 OnPointerClick;wait 2;click CarPurchaseWidget _cur1Button;wait 2;click ShortOnMoneyWindow _useCoins;wait 2;click ConfirmPaymentWindow _yes;wait 2");
             var profile = run.Profile;
             Assert.Equal(1000UL, profile.Inventory.Currency1);
             Assert.Equal(50UL, profile.Inventory.Currency2);
