@@ -175,7 +175,7 @@ namespace CarParkingGame.Example
                 var window = (UisWindow)BaseField(typeof(UisManager), "_currentWindow").GetValue(manager);
                 var stacked = (Stack<UisWindow>)BaseField(typeof(UisManager), "_openedWindows").GetValue(manager);
                 text.AppendLine("screen: " + (screen == null ? "-" : Describe(screen)));
-                var windows = stacked.Reverse().Concat(window == null ? new UisWindow[0] : new[] { window }).ToList();
+                var windows = stacked.Reverse().Where(w => w != null).Concat(window == null ? new UisWindow[0] : new[] { window }).ToList();
                 text.AppendLine("windows: " + (windows.Count == 0 ? "-" : string.Join(", ", windows.Select(w => w.GetType().Name))));
                 if (window != null) text.AppendLine("  " + Describe(window));
                 foreach (var w in manager.GetComponentsInChildren<UisWidget>())

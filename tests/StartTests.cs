@@ -45,9 +45,10 @@ namespace CarParkingGame.Tests
             var parts = File.ReadAllText(version).Split(';');
             File.WriteAllText(version, (int.Parse(parts[0]) + 1) + ";" + parts[1] + ";" + parts[2]);
 
-            var output = new GameRun { ServerUrl = new System.Uri(server + "/").AbsoluteUri }.Play("wait 5;screen");
+            var output = new GameRun { ServerUrl = new System.Uri(server + "/").AbsoluteUri }.Play("wait 5;screen;click NewVersionWindow _later;wait 3;screen");
 
             Assert.Contains("Correct version False", output);
+            Assert.Contains("screen: MainMenuScreen", output);
             Assert.Contains("screen: NewVersionScreen", output);
             Assert.Contains("windows: NewVersionWindow", output);
         }
