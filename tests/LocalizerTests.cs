@@ -36,6 +36,7 @@ namespace CarParkingGame.Tests
             Assert.Equal(Quantity.few, PluralRules.GetQuantityByRule(Codes.PL, 3));
             Assert.Equal(Quantity.many, PluralRules.GetQuantityByRule(Codes.PL, 5));
             Assert.Equal(Quantity.many, PluralRules.GetQuantityByRule(Codes.PL, 12));
+            Assert.Equal(Quantity.other, PluralRules.GetQuantityByRule(Codes.PL, 1.5f));
             Localizer.SetLanguage(Codes.PL);
             try
             {

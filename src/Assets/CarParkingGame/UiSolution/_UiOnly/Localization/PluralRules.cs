@@ -25,8 +25,8 @@ namespace CarParkingGame.UiSolution.Localization
 
 		public static Quantity GetQuantityByRule(string language, object quantity)
 		{
-            int n = (int)quantity;
-            decimal i = decimal.Parse(quantity.ToString()) - n;
+            int n = (int)Convert.ToDecimal(quantity);
+            decimal i = Convert.ToDecimal(quantity) - n;
 
 			if (language == Codes.PL)
 			{
@@ -166,7 +166,7 @@ namespace CarParkingGame.UiSolution.Localization
             var text = fraction.ToString();
             if (text.Length > 2)
             {
-                int.TryParse(text.Substring(2), out fr);
+                fr = text.Substring(2).Length;
             }
             return fr;
         }
