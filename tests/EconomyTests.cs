@@ -56,6 +56,15 @@ namespace CarParkingGame.Tests
         }
 
         [Fact]
+        public void FuelBarShowsTheLastChangeWhenTwoOverlap()
+        {
+            var run = With(p => p.Inventory.Fuel = 1);
+            var output = run.Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;click TimeAttackStartWindow _startButton;wait 1;click RefuelWindow _fillTank;wait 1;click ConfirmPaymentWindow _yes;wait 0.4;click RefuelWindow _ready;wait 0.3;click TimeAttackStartWindow _startButton;wait 0.2;screen");
+            Assert.Contains("ToolbarWidget._fuelBar=0.8", output);
+            Assert.Equal(8, run.Profile.Inventory.Fuel);
+        }
+
+        [Fact]
         public void RefuelShortOfGoldBuysNothing()
         {
             var run = With(p => { p.Inventory.Fuel = 4; p.Inventory.Currency2 = 5; });

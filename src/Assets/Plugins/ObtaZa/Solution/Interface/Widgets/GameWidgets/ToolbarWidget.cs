@@ -26,6 +26,7 @@ namespace CarParkingGame.Interface
 		[SerializeField] private GameObject _fuelUnlimitedLabel;
 		
 		private int _currentFuelPoints;
+		private Coroutine _updateFuel;
 		
 		private bool _blockInput;
 		
@@ -100,7 +101,8 @@ namespace CarParkingGame.Interface
 
 		private void GameConfigOnFuelChanged(int fuelPoints)
 		{
-			base.StartCoroutine(this.UpdateFuel(this._currentFuelPoints, fuelPoints));
+			if (this._updateFuel != null) base.StopCoroutine(this._updateFuel);
+			this._updateFuel = base.StartCoroutine(this.UpdateFuel(this._currentFuelPoints, fuelPoints));
 			this._currentFuelPoints = fuelPoints;
 			this._lowFuelAnim.SetInteger("fuel", this._currentFuelPoints);
 		}
