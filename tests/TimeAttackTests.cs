@@ -7,13 +7,14 @@ namespace CarParkingGame.Tests
     {
         private const string Level1 = "wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;click Level1 OnPointerClick;wait 5;";
         private const string Drive = "click TimeAttackStartWindow _startButton;wait 3;click TimeAttackPlayWindow OnPointerDown;wait 1;axis Accelerate 1;wait 2;axis Accelerate 0;axis Brake 1;";
-        private const string Park = "trigger ParkingPlace(Clone) enter pWFL pWFR pWRL pWRR pF pR;wait 5;";
+        private const string ParkingTrigger = "trigger ParkingPlace(Clone) enter pWFL pWFR pWRL pWRR pF pR;";
+        private const string Park = ParkingTrigger + "wait 5;";
 
         [Fact]
         public void ParkingInTimeFinishesWithATrophyAndRewardsThatAreKept()
         {
             var run = GameRun.WithFirstCar(1000);
-            var output = run.Play(Level1 + "screen;" + Drive + "wait 3;" + Park + "screen");
+            var output = run.Play(Level1 + "screen;" + Drive + "wait 3;" + ParkingTrigger + "wait 0.5;collide Car_1(Clone) Wall;wait 5;screen");
             Assert.Contains("TimeAttackStartWindow CurrentStage=1 CurrentLevel=1 FuelCost=2", output);
             Assert.Contains("TimeAttackFinishWindow labels: Success!", output);
             Assert.Contains("PlayersTime=00:05.", output);
@@ -22,6 +23,7 @@ namespace CarParkingGame.Tests
             var level = profile.Levels.Single(l => l.StageId == 1 && l.LevelId == 1 && l.CarId == 1);
             Assert.Equal(3, level.TrophyId);
             Assert.Equal(1, level.TimesSucceed);
+            Assert.Equal(0, level.TimesCrashed);
             Assert.Equal(8, profile.Inventory.Fuel);
             Assert.True(profile.Inventory.Currency1 > 5000);
             Assert.Contains("Stage1 labels: 1/1/1 of 25", run.Play("wait 5;click _play OnPointerClick;wait 3;click _drive OnPointerClick;wait 3;screen").Replace("StagePickerScreen labels: ", "Stage1 labels: "));

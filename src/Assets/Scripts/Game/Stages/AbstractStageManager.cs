@@ -274,7 +274,7 @@ namespace CarParkingGame.Game.Stages
 
             _car.CarComponents.Controller.onImpact += () =>
             {
-                if (!_car.Crashed)
+                if (!_car.Crashed && !_car.Parked)
                     StartCoroutine(ExecuteOnImpact());
             };
         }
@@ -284,6 +284,9 @@ namespace CarParkingGame.Game.Stages
             _level = null;
             _levelFr = null;
             _summary = null;
+            _levelPrepared = false;
+            _currentStageId = 0;
+            _currentLevelId = 0;
 
             Resources.UnloadUnusedAssets();
             if (_spawns != null)
@@ -485,7 +488,7 @@ namespace CarParkingGame.Game.Stages
 
             _car.CarComponents.Input.Accelerated += InputOnAccelerated;
 
-            if (_currentStageId != stageId)
+            if (_currentStageId != stageId || _levelFr == null)
             {
                 _levelFr = Resources.Load<FreeRideObject>("Levels/Stage_" + stageId + "/FreeRide");
                 if (_levelFr == null)
@@ -498,8 +501,8 @@ namespace CarParkingGame.Game.Stages
                 }
 
                 _currentStageId = stageId;
-                _currentLevelId = 0;
             }
+            _currentLevelId = 0;
 
             var spId = UnityEngine.Random.Range(0, _levelFr.StaticCars.Length);
             var sPos = _levelFr.StaticCars[spId];
