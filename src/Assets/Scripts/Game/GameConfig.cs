@@ -508,11 +508,11 @@ namespace CarParkingGame.Game
 			{
 				Profile.Inventory.Experience += xp;
 
-				if (Profile.Inventory.Experience > CfgInventory.NextLevelXp)
+				if (Profile.Inventory.Experience >= CfgInventory.NextLevelXp)
 				{
 					int oldLevel = Profile.Inventory.LevelReadOnly;
 
-					while (Profile.Inventory.Experience > CfgInventory.NextLevelXp)
+					while (Profile.Inventory.Experience >= CfgInventory.NextLevelXp)
 					{
 						// Reduce experience required for next level
 						Profile.Inventory.Experience -= CfgInventory.NextLevelXp;

@@ -33,7 +33,6 @@ namespace CarParkingGame.Interface
 			_startButton.onClick.AddListener(ActionStartPressed);
 			_garageButton.onClick.AddListener(ActionGaragePressed);
 			_startButton.onClick.AddListener(AudioManager.PlayButtonClick);
-			_garageButton.onClick.AddListener(AudioManager.PlayButtonClick);
 
 		}
 		void OnDisable()

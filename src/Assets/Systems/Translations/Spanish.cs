@@ -56,7 +56,7 @@ namespace CarParkingGame.Game.Translations {
 				"<size=24>Colecta tu recompensa</size>");
 
 			// Not Enough Money
-			translations.Add ("shortmoney_title", "Necesitas más amigos");
+			translations.Add ("shortmoney_title", "Necesitas más fondos");
 			translations.Add ("shortmoney_use_gold", "Usar oro");
 
 			// Rate Game

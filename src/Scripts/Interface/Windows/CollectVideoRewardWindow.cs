@@ -109,9 +109,10 @@ namespace CarParkingGame.Interface
                     GameProgress.Progress.ReportProgress(new GameProgress.VideoAd(Bind_RewardCur1Value, 0));
                     break;
                 case RewardType.GoldAndRefuel:
-                    GameConfig.Instance.UpdateInventory(0, 0, Bind_TaGoldValue, Mathf.Min(Bind_TaFuelValue, Game.Configuration.PlayerProfile.CfgInventory.MaxFuel - GameConfig.Instance.Bind_Fuel));
+                    var fuel = Mathf.Min(Bind_TaFuelValue, Game.Configuration.PlayerProfile.CfgInventory.MaxFuel - GameConfig.Instance.Bind_Fuel);
+                    GameConfig.Instance.UpdateInventory(0, 0, Bind_TaGoldValue, fuel);
                     GameProgress.Progress.ReportProgress(new GameProgress.VideoAd(0, Bind_TaGoldValue));
-                    GameProgress.Progress.ReportProgress(new GameProgress.Refuel(0, 0, Bind_TaFuelValue));
+                    GameProgress.Progress.ReportProgress(new GameProgress.Refuel(0, 0, fuel));
                     break;
             }
 

@@ -332,7 +332,7 @@ namespace CarParkingGame.UiSolution.Interface
 			_currentWindow = w;
 			yield return StartCoroutine(_currentWindow.Show());
 
-			if (!_currentWindow.EnableWindowBack)
+			if (!_currentWindow.EnableWindowBack && Get<WindowBackgroundWidget>().StateVisible)
 			{
 				StartCoroutine(Get<WindowBackgroundWidget>().Hide());
 			}
