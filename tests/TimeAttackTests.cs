@@ -42,8 +42,10 @@ namespace CarParkingGame.Tests
         [Fact]
         public void CrashShowsPayAndGoWhichAsksForGoldWhenShort()
         {
-            var output = GameRun.WithFirstCar(1000).Play(Level1 + Drive + "collide Car_1(Clone) Wall;wait 3;screen;click TimeAttackFinishWindow _payAndGoButton;wait 2;screen");
+            var run = GameRun.WithFirstCar(1000);
+            var output = run.Play(Level1 + Drive + "collide Car_1(Clone) Wall;" + ParkingTrigger + "wait 3;screen;click TimeAttackFinishWindow _payAndGoButton;wait 2;screen");
             Assert.Contains("TimeAttackFinishWindow labels: Crashed", output);
+            Assert.Equal(0, run.Profile.Levels.Single().TimesSucceed);
             Assert.Contains("windows: TimeAttackFinishWindow, ShortOnMoneyWindow", output);
         }
 

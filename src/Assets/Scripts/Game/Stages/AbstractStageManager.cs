@@ -577,7 +577,7 @@ namespace CarParkingGame.Game.Stages
 
         public void Park()
         {
-            if (!_car.Parked)
+            if (!_car.Parked && !_car.Crashed)
             {
                 StartCoroutine(ParkingPlaceOnParked());
             }
