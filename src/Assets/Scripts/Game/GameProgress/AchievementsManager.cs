@@ -492,7 +492,7 @@ namespace CarParkingGame.Game.GameProgress {
             {
                 sum += cache.Value.PerfectionistProgess[2];
             }
-            return sum / (Progress.ProgressCache.Count * 1f);
+            return sum / Progress.ProgressCache.Count;
         }
 
 

@@ -386,7 +386,7 @@ namespace CarParkingGame.Game.Stages
                     carsPrefabs.Add(carvar, Resources.Load<GameObject>("StaticCars/" + carvar));
                 }
 
-                var go = (GameObject)Instantiate(carsPrefabs[carvar], obj.Position, Quaternion.Euler(obj.Rotation));
+                var go = Instantiate(carsPrefabs[carvar], obj.Position, Quaternion.Euler(obj.Rotation));
                 var goTrans = go.transform;
 
                 goTrans.SetParent(_spawnsCars);
@@ -422,7 +422,7 @@ namespace CarParkingGame.Game.Stages
                     dynamicsPrefabs.Add(obj.Name, Resources.Load<GameObject>("LevelProps/" + obj.Name));
                 }
 
-                var go = (GameObject)Instantiate(dynamicsPrefabs[obj.Name]);
+                var go = Instantiate(dynamicsPrefabs[obj.Name]);
                 var goTrans = go.transform;
 
                 goTrans.SetParent(_spawnsDynamic);
@@ -447,7 +447,7 @@ namespace CarParkingGame.Game.Stages
                 _times = new LevelTime {CarId = (byte) _car.CarId, Gold = 200, Silver = 400, Bronze = 600};
             }
 
-            if (_taWidget == null) _taWidget = (ToolbarTimeAttackWidget) UisManager.Get<ToolbarTimeAttackWidget>();
+            if (_taWidget == null) _taWidget = UisManager.Get<ToolbarTimeAttackWidget>();
 
             _taWidget.SetIcon(0);
             _taWidget.WorldRecordTime = Constants.Game.EmptyTime;
@@ -544,7 +544,7 @@ namespace CarParkingGame.Game.Stages
                     carsPrefabs.Add(rCarName, Resources.Load<GameObject>("StaticCars/" + rCarName));
                 }
 
-                var go = (GameObject)Instantiate(carsPrefabs[rCarName], obj.Position, Quaternion.Euler(obj.Rotation));
+                var go = Instantiate(carsPrefabs[rCarName], obj.Position, Quaternion.Euler(obj.Rotation));
                 var goTrans = go.transform;
 
                 goTrans.SetParent(_spawnsCars);
@@ -566,7 +566,7 @@ namespace CarParkingGame.Game.Stages
 
             _beepTime = (byte) Mathf.Min(3, (int) Mathf.Floor(GameConfig.Instance.Profile.Variables.TestDriveTimeLeft));
 
-            if (_tdWidget == null) _tdWidget = (ToolbarTestDriveWidget) UisManager.Get<ToolbarTestDriveWidget>();
+            if (_tdWidget == null) _tdWidget = UisManager.Get<ToolbarTestDriveWidget>();
             _tdWidget.RefreshTime(GameConfig.Instance.Profile.Variables.TestDriveTimeLeft);
         }
 
