@@ -555,8 +555,8 @@ namespace CarParkingGame.Game
 
 		public void UnlockCar(int carId)
 		{
-			var static_car = Cars.GetCarSetup(carId);
-			Profile.Cars.Add(new CfgUnlockedCar(static_car));
+			var carSetup = Cars.GetCarSetup(carId);
+			Profile.Cars.Add(new CfgUnlockedCar(carSetup));
 		}
 		#endregion Misc - Single player game UI Interface
 

@@ -38,18 +38,18 @@ namespace CarParkingGame.Game {
 
         public static CfgCarSetup CarSetup {
             get {
-                if(_cachedCarSetupId != GameConfig.Instance.Profile.Variables.PickedCarId || _cachedCarSteup == null) {
+                if(_cachedCarSetupId != GameConfig.Instance.Profile.Variables.PickedCarId || _cachedCarSetup == null) {
                     _cachedCarSetupId = GameConfig.Instance.Profile.Variables.PickedCarId;
-                    _cachedCarSteup = GameConfig.Instance.Cars.GetCarSetup(_cachedCarSetupId);
+                    _cachedCarSetup = GameConfig.Instance.Cars.GetCarSetup(_cachedCarSetupId);
                 }
-                return _cachedCarSteup;
+                return _cachedCarSetup;
             }
         }
 
         private static int _cachedCarId;
         private static CfgUnlockedCar _cachedCar;
         private static int _cachedCarSetupId;
-        private static CfgCarSetup _cachedCarSteup;
+        private static CfgCarSetup _cachedCarSetup;
 
         public static event Action<int, int> AutoRefuelChanged;
         public static event EventHandler UnlimitedFuelChanged;

@@ -192,10 +192,9 @@ namespace CarParkingGame.Game.GameProgress {
                 if (item.completed) {
                     _unlockedAchievements.Add(item.id);
                 } else if (Profile.Progress.UnlockedAchievements.Contains(GetGameAchievementId(item.id))) {
-                    string achievementIdForLambda = item.id;
-                    Social.ReportProgress(achievementIdForLambda, 100.0, (bool b) => {
+                    Social.ReportProgress(item.id, 100.0, (bool b) => {
                         if (b) {
-                            _unlockedAchievements.Add(achievementIdForLambda);
+                            _unlockedAchievements.Add(item.id);
                         }
                     });
                 }
@@ -401,7 +400,7 @@ namespace CarParkingGame.Game.GameProgress {
             int iter = 0;
             foreach (var cache in Progress.ProgressCache)
             {
-                progresses[iter++] = cache.Value.BornToDriveProgess;
+                progresses[iter++] = cache.Value.BornToDriveProgress;
             }
             Array.Sort(progresses);
 
@@ -451,8 +450,8 @@ namespace CarParkingGame.Game.GameProgress {
             float progress = 0;
             foreach (var cache in Progress.ProgressCache)
             {
-                if (cache.Value.PerfectionistProgess[perfectionLevel] > progress)
-                    progress = cache.Value.PerfectionistProgess[perfectionLevel];
+                if (cache.Value.PerfectionistProgress[perfectionLevel] > progress)
+                    progress = cache.Value.PerfectionistProgress[perfectionLevel];
             }
             return progress;
         }
@@ -490,7 +489,7 @@ namespace CarParkingGame.Game.GameProgress {
             float sum = 0;
             foreach (var cache in Progress.ProgressCache)
             {
-                sum += cache.Value.PerfectionistProgess[2];
+                sum += cache.Value.PerfectionistProgress[2];
             }
             return sum / Progress.ProgressCache.Count;
         }

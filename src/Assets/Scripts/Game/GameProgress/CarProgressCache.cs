@@ -37,9 +37,9 @@ namespace CarParkingGame.Game.GameProgress
         /// Time attack trophies.
         /// </summary>
         public byte[][] TimeAttackTrophies { get; set; }
-        public float BornToDriveProgess { get; set; }
+        public float BornToDriveProgress { get; set; }
         public float RightPathProgress { get; set; }
-        public float[] PerfectionistProgess { get; set; }
+        public float[] PerfectionistProgress { get; set; }
         public bool BornToDriveCompleted { get; set; }
         public bool RightPathCompleted { get; set; }
         public bool[] PerfectionistCompleted { get; set; }
@@ -51,9 +51,9 @@ namespace CarParkingGame.Game.GameProgress
             BornToDriveCompleted = true;
             RightPathCompleted = false;
             PerfectionistCompleted = new[] { true, true, true };
-            BornToDriveProgess = 0;
+            BornToDriveProgress = 0;
             RightPathProgress = 0;
-            PerfectionistProgess = new float[3];
+            PerfectionistProgress = new float[3];
 
             var levelCount = 0;
             float rightPathLevelCount = 0;
@@ -74,22 +74,22 @@ namespace CarParkingGame.Game.GameProgress
                     {
                         PerfectionistCompleted[1] = false;
                         PerfectionistCompleted[2] = false;
-                        PerfectionistProgess[0]++;
+                        PerfectionistProgress[0]++;
                         StageLevelsCompleted[i][0]++;
                     }
                     else if (TimeAttackTrophies[i][j] == 2)
                     {
                         PerfectionistCompleted[2] = false;
-                        PerfectionistProgess[0]++;
-                        PerfectionistProgess[1]++;
+                        PerfectionistProgress[0]++;
+                        PerfectionistProgress[1]++;
                         StageLevelsCompleted[i][0]++;
                         StageLevelsCompleted[i][1]++;
                     }
                     else if (TimeAttackTrophies[i][j] == 3)
                     {
-                        PerfectionistProgess[0]++;
-                        PerfectionistProgess[1]++;
-                        PerfectionistProgess[2]++;
+                        PerfectionistProgress[0]++;
+                        PerfectionistProgress[1]++;
+                        PerfectionistProgress[2]++;
                         StageLevelsCompleted[i][0]++;
                         StageLevelsCompleted[i][1]++;
                         StageLevelsCompleted[i][2]++;
@@ -114,10 +114,10 @@ namespace CarParkingGame.Game.GameProgress
                 RightPathProgress = Math.Max(RightPathProgress, rightPathLevelCount / TimeAttackTrophies[i].Length);
             }
 
-            PerfectionistProgess[0] = PerfectionistProgess[0] / levelCount;
-            PerfectionistProgess[1] = PerfectionistProgess[1] / levelCount;
-            PerfectionistProgess[2] = PerfectionistProgess[2] / levelCount;
-            BornToDriveProgess = PerfectionistProgess[0];
+            PerfectionistProgress[0] = PerfectionistProgress[0] / levelCount;
+            PerfectionistProgress[1] = PerfectionistProgress[1] / levelCount;
+            PerfectionistProgress[2] = PerfectionistProgress[2] / levelCount;
+            BornToDriveProgress = PerfectionistProgress[0];
         }
     }
 }

@@ -429,7 +429,7 @@ namespace CarParkingGame.Game.Stages
                 goTrans.localPosition = obj.Position;
                 goTrans.localEulerAngles = obj.Rotation;
             }
-            propsPrefabs = null;
+            dynamicsPrefabs = null;
 
             _times = null;
             if (_level.Times != null)
