@@ -1,7 +1,7 @@
 using TMPro;
 using UnityEngine;
 
-namespace CarParkingGame.Assets.CarParkingGame.Scripts.UiSolution.Components
+namespace CarParkingGame.UiSolution.Components
 {
     [RequireComponent(typeof(TextMeshProUGUI))]
     public class FontChanger : MonoBehaviour
