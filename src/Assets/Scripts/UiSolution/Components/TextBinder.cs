@@ -85,8 +85,8 @@ namespace CarParkingGame.UiSolution.Components
 
             if (_isBindable && _isLocalizable)
             {
-                var translationCode = _quantityBindingIndex > -1 ? Localizer.Translate(_code, _bindings[_quantityBindingIndex].GetValue()) : _localizerCachedValue;
-                _textControl.text = string.Format(GameConfig.CurrentCulture, translationCode, _bindings);
+                var translatedFormat = _quantityBindingIndex > -1 ? Localizer.Translate(_code, _bindings[_quantityBindingIndex].GetValue()) : _localizerCachedValue;
+                _textControl.text = string.Format(GameConfig.CurrentCulture, translatedFormat, _bindings);
             }
             else if (_isBindable)
             {

@@ -7,28 +7,28 @@ namespace CarParkingGame.UiSolution.Interface
     {
         public static List<T> DoNotContain<T>(this List<T> list, List<T> other)
         {
-            var listt = new List<T>();
+            var result = new List<T>();
             foreach (T element in list)
             {
                 if (!other.Contains(element))
                 {
-                    listt.Add(element);
+                    result.Add(element);
                 }
             }
-            return listt;
+            return result;
         }
 
         public static List<T> DoContain<T>(this List<T> list, List<T> other)
         {
-            var listt = new List<T>();
+            var result = new List<T>();
             foreach (T element in list)
             {
                 if (other.Contains(element))
                 {
-                    listt.Add(element);
+                    result.Add(element);
                 }
             }
-            return listt;
+            return result;
         }
     }
 }

@@ -86,7 +86,7 @@ namespace CarParkingGame.UiSolution.Interface
 		{
 			_instance = this;
 			_graphicRaycasters = GetComponentsInChildren<UnityEngine.UI.GraphicRaycaster>(true);
-			var width = (float)Screen.width/(Screen.height / CanvasScaler.referenceResolution.y);
+			var width = Screen.width/(Screen.height / CanvasScaler.referenceResolution.y);
 			_scaledScreenSize = new Vector2(width, CanvasScaler.referenceResolution.y);
 
 			foreach (var w in GetComponentsInChildren<UisBaseObject>(true))
