@@ -59,7 +59,7 @@ namespace CarParkingGame.Interface
             Game.AudioManager.PlayButtonClick();
             GameConfig.Instance.UnlockCar(_firstCarId);
             GameConfig.Instance.Profile.Variables.PickedCarId = (byte)_firstCarId;
-            GameConfig.Instance.Profile.Variables.LastPickedGameMode = 1;
+            GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameManager.GameModeType.TimeAttack;
             GameConfig.Instance.Profile.Variables.LastPickedStage = 1;
             GameConfig.Instance.Profile.Variables.LastPickedLevel = 1;
             GameProgress.Progress.ReportProgress(new GameProgress.UnlockCar(0,0,_firstCarId));

@@ -57,7 +57,7 @@ namespace CarParkingGame.Interface
 			AudioManager.PlayButtonClick();
 			GameConfig.Instance.Profile.Variables.PickedCarIdBackup = GameConfig.Instance.Profile.Variables.PickedCarId;
 			GameConfig.Instance.Profile.Variables.PickedCarId = (byte)_testDriveCarId;
-			GameConfig.Instance.Profile.Variables.LastPickedGameMode = 3;
+			GameConfig.Instance.Profile.Variables.LastPickedGameMode = (byte)GameManager.GameModeType.TestDrive;
 			GameConfig.Instance.Profile.Variables.LastPickedStage = 1;
 			GameConfig.Instance.Profile.Variables.LastPickedLevel = 1;
 			GameConfig.SaveProfile();

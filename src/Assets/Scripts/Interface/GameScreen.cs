@@ -79,16 +79,16 @@ namespace CarParkingGame.Interface
                 }
             }
 
-            if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 1)
+            if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.TimeAttack)
             {
                 StageManager.LoadLevel(GameConfig.Instance.Profile.Variables.LastPickedStage,
                     GameConfig.Instance.Profile.Variables.LastPickedLevel);
             }
-            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 2)
+            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.FreeRide)
             {
                 StageManager.LoadFreeRide(GameConfig.Instance.Profile.Variables.LastPickedStage, 50);
             }
-            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 3)
+            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.TestDrive)
             {
                 StageManager.LoadTestDrive(GameConfig.Instance.Profile.Variables.LastPickedStage);
             }
@@ -102,15 +102,15 @@ namespace CarParkingGame.Interface
         {
             UisManager.Hide<LoadingBackgroundWidget>();
 
-            if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 1)
+            if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.TimeAttack)
             {
                 UisManager.Show<TimeAttackStartWindow>();
             }
-            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 2)
+            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.FreeRide)
             {
                 UisManager.Show<FreeRideStartWindow>();
             }
-            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == 3)
+            else if (GameConfig.Instance.Profile.Variables.LastPickedGameMode == (byte)GameManager.GameModeType.TestDrive)
             {
                 UisManager.Show<TestDriveStartWindow>();
             }
