@@ -125,7 +125,7 @@ namespace CarParkingGame.Interface
             _bindBestTime = profileLevel.TimeValMs == 0
                 ? Constants.Game.EmptyTime
                 : string.Format("{0:00}:{1:00.00}", Math.Floor(bestTime / 60f), bestTime % 60f);
-            _playersTrophy.sprite = _trophies[(int)profileLevel.TrophyId];
+            _playersTrophy.sprite = _trophies[profileLevel.TrophyId];
             _bindGoldTime = string.Format("{0:00}:{1:00.00}", Math.Floor(levelTimes.Gold / 60m), levelTimes.Gold % 60);
             _bindSilverTime = string.Format("{0:00}:{1:00.00}", Math.Floor(levelTimes.Silver / 60m), levelTimes.Silver % 60);
             _bindBronzeTime = string.Format("{0:00}:{1:00.00}", Math.Floor(levelTimes.Bronze / 60m), levelTimes.Bronze % 60);

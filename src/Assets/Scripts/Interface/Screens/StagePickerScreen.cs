@@ -90,7 +90,7 @@ namespace CarParkingGame.Interface
                     {
                         if (btn.Bind_MinPlayerLevel > GameConfig.Instance.Profile.Inventory.LevelReadOnly)
                         {
-                            GameConfig.Instance.Profile.Variables.LastPickedStage = (byte)1;
+                            GameConfig.Instance.Profile.Variables.LastPickedStage = 1;
                         }
 
                         break;
