@@ -64,10 +64,10 @@ namespace CarParkingGame.Interface
 		protected virtual void DoShowWhenActiveButtonNotNull()
 		{}
 
-		public virtual void ButtonClickCallback(int id, Vector2 buttonPositon)
+		public virtual void ButtonClickCallback(int id, Vector2 buttonPosition)
 		{
 			SelectedId = id;
-			_outline.anchoredPosition = buttonPositon + _outlineOffset;
+			_outline.anchoredPosition = buttonPosition + _outlineOffset;
 		}
 
 		public void Initialize()

@@ -26,10 +26,10 @@ namespace CarParkingGame.Interface
 			}
 		}
 
-		public void Refresh(bool e)
+		public void Refresh(bool isOn)
 		{
-			_onGroup.SetActive(e);
-			_offGroup.SetActive(!e);
+			_onGroup.SetActive(isOn);
+			_offGroup.SetActive(!isOn);
 		}
 
 		public void OnPointerClick(PointerEventData eventData)

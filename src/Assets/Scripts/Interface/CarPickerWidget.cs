@@ -47,12 +47,12 @@ namespace CarParkingGame.Interface
 			}
 		}
 
-		public override void ButtonClickCallback(int id, Vector2 buttonPositon)
+		public override void ButtonClickCallback(int id, Vector2 buttonPosition)
 		{
 			if (GameManager.LoadingCar)
 				return;
 
-			base.ButtonClickCallback(id, buttonPositon);
+			base.ButtonClickCallback(id, buttonPosition);
 			AudioManager.PlayButtonClick();
 			PickCar(id);
 		}

@@ -229,23 +229,23 @@ namespace CarParkingGame.Interface
         protected override void DoBeforeShow()
         {
             base.DoBeforeShow();
-            CaltulateVariables();
+            CalculateVariables();
         }
 
-        private void CaltulateVariables()
+        private void CalculateVariables()
         {
             _stageBronze = new int[Constants.Game.LevelCount.Length];
             _stageSilver = new int[Constants.Game.LevelCount.Length];
             _stageGold = new int[Constants.Game.LevelCount.Length];
-            var powerData = Game.GameProgress.Progress.ProgressCache[(byte)Game.GameManager.Car.Id];
+            var carProgress = Game.GameProgress.Progress.ProgressCache[(byte)Game.GameManager.Car.Id];
             for (int i = 0; i < Constants.Game.LevelCount.Length; i++)
             {
-                _stageBronze[i] += powerData.StageLevelsCompleted[i][0];
-                _stageSilver[i] += powerData.StageLevelsCompleted[i][1];
-                _stageGold[i] += powerData.StageLevelsCompleted[i][2];
+                _stageBronze[i] += carProgress.StageLevelsCompleted[i][0];
+                _stageSilver[i] += carProgress.StageLevelsCompleted[i][1];
+                _stageGold[i] += carProgress.StageLevelsCompleted[i][2];
             }
 
-            _levelsCompleted = powerData.LevelsCompleted;
+            _levelsCompleted = carProgress.LevelsCompleted;
 
             var carId = Game.GameManager.Car.Id;
             _carScore = 0;

@@ -19,7 +19,7 @@ namespace CarParkingGame.Interface
 		{
 			var dict = new Dictionary<int, bool>();
 			for (var i = 0; i < ItemsInGridCount; i++) { dict.Add(GameConfig.Instance.Cars.CarColors[i].Id, false); }
-			foreach (var intI in GameManager.Car.UnlockedColors) { dict[intI] = true; }
+			foreach (var colorId in GameManager.Car.UnlockedColors) { dict[colorId] = true; }
 			return dict;
 		}
 
@@ -31,9 +31,9 @@ namespace CarParkingGame.Interface
 			}
 		}
 
-		public override void ButtonClickCallback(int id, Vector2 buttonPositon)
+		public override void ButtonClickCallback(int id, Vector2 buttonPosition)
 		{
-			base.ButtonClickCallback(id, buttonPositon);
+			base.ButtonClickCallback(id, buttonPosition);
 			SelectCustomPart?.Invoke(id);
 		    Game.AudioManager.PlaySound(Game.AudioManager.Sounds.CustomRepaint);
 			UiSolution.Interface.UisManager.Get<GarageScreen>().Car.SetBodyColor(id);

@@ -37,9 +37,9 @@ namespace CarParkingGame.Interface
             }
         }
 
-        public override void ButtonClickCallback(int id, UnityEngine.Vector2 buttonPositon)
+        public override void ButtonClickCallback(int id, UnityEngine.Vector2 buttonPosition)
         {
-            base.ButtonClickCallback(id, buttonPositon);
+            base.ButtonClickCallback(id, buttonPosition);
 
             if (SelectCustomPart != null)
             {

@@ -304,10 +304,10 @@ namespace CarParkingGame.Interface
         protected override void DoBeforeShow()
         {
             base.DoBeforeShow();
-            CaltulateVariables();
+            CalculateVariables();
         }
 
-        private void CaltulateVariables()
+        private void CalculateVariables()
         {
             _levelsCompleted = 0;
 

@@ -25,9 +25,9 @@ namespace CarParkingGame.Interface
             GameConfig.Currency2Changed -= GameConfigOnCurrencyChanged;
         }
 
-        public void BlockToolbarInput(bool show)
+        public void BlockToolbarInput(bool block)
         {
-            _blockInput = show;
+            _blockInput = block;
         }
 
         public void ActionOpenStore()

@@ -78,12 +78,12 @@ namespace CarParkingGame.Interface
 
 		private void OnEnable()
 		{
-			AbstractStageManager.PenaltyAdded += on_penalty_added;
+			AbstractStageManager.PenaltyAdded += AbstractStageManagerOnPenaltyAdded;
 		}
 
 		private void OnDisable()
 		{
-			AbstractStageManager.PenaltyAdded -= on_penalty_added;
+			AbstractStageManager.PenaltyAdded -= AbstractStageManagerOnPenaltyAdded;
 		}
 		
 		protected override void DoBeforeShow()
@@ -110,17 +110,17 @@ namespace CarParkingGame.Interface
 			this._trophyImage.sprite = this._trophyIcons[id];
 		}
 
-		private void on_penalty_added(int i)
+		private void AbstractStageManagerOnPenaltyAdded(int penaltyTime)
 		{
 			if(this.PenaltyTime == 0)
 			{
-				this.PenaltyTime += i;
+				this.PenaltyTime += penaltyTime;
 				this._penaltyVisibilityTime = this._penaltyVisibilityPeriod * 2;
 				base.StartCoroutine("ShowPenaltyAnimation");
 			}
 			else
 			{
-				this.PenaltyTime += i;
+				this.PenaltyTime += penaltyTime;
 				this._penaltyVisibilityTime += this._penaltyVisibilityPeriod;    
 			}
 		}
