@@ -178,7 +178,7 @@ namespace CarParkingGame.UiSolution.Interface
 
 		public static void HideCurrentWindowAndOpenAnother<T>()
 		{
-			Instance.StartCoroutine(Instance.HideCurrentAndOpenAnoter((UisWindow)Instance._widgets[typeof(T)]));
+			Instance.StartCoroutine(Instance.HideCurrentAndOpenAnother((UisWindow)Instance._widgets[typeof(T)]));
 		}
 
 		private IEnumerator ShowHideWidgets(IEnumerable<UisWidget> widgets, bool show)
@@ -306,7 +306,7 @@ namespace CarParkingGame.UiSolution.Interface
 			BlockInput = false;
 		}
 
-		private IEnumerator HideCurrentAndOpenAnoter(UisWindow w)
+		private IEnumerator HideCurrentAndOpenAnother(UisWindow w)
 		{
 			BlockInput = true;
 			_windowWidgets = new HashSet<UisWidget>();
